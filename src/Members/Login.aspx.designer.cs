@@ -1,0 +1,7 @@
+namespace OblaNo.Members
+{
+    public partial class Login
+    {
+        protected global::System.Web.UI.WebControls.LoginView LoginView1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace OblaNo
+{
+    public partial class SearchContainsFilter
+    {
+        protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    }
+}

@@ -61,15 +61,15 @@ namespace OblaNo
 				throw new Exception(SOLRIZO_URL_NOTSET_ERRMSG);
 			}
 			string ourURL = HttpContext.Current.Request.Url.AbsoluteUri;
-			string solrizoSessionName = ((SolriZoRoleProvider)Roles.Provider).solrizoSessionName;
+			string solrizoSessionName = ((DrupalRoleProvider)Roles.Provider).drupalSessionName;
 			if (solrizoSessionName != null && HttpContext.Current.Request.Cookies[solrizoSessionName] != null) {
 				HttpContext.Current.Request.Cookies.Remove(solrizoSessionName);
 			}
 
 			FormsAuthentication.SignOut();
 			HttpContext.Current.Session.Abandon();
-			((SolriZoRoleProvider)Roles.Provider).UserRoles.Clear();
-			((SolriZoRoleProvider)Roles.Provider).solrizoSessionName = null;
+			((DrupalRoleProvider)Roles.Provider).UserRoles.Clear();
+			((DrupalRoleProvider)Roles.Provider).drupalSessionName = null;
 			//log out of drupal too
 			HttpContext.Current.Response.Redirect(solrizoWebSiteURL + "/user/logout", true);
 		}
@@ -86,7 +86,7 @@ namespace OblaNo
 			return SolriZoAuthenticate(true);
 		}
 		public bool SolriZoAuthenticate(bool loginRequired) {
-			string solrizoSessionName = ((SolriZoRoleProvider)Roles.Provider).solrizoSessionName;
+			string solrizoSessionName = ((DrupalRoleProvider)Roles.Provider).drupalSessionName;
 			if (solrizoSessionName != null && HttpContext.Current.Request.Cookies[solrizoSessionName] != null) {
 				return true;
 			}
@@ -102,7 +102,7 @@ namespace OblaNo
 						return false;
 					}
 				}
-				((SolriZoRoleProvider)Roles.Provider).solrizoSessionName = solrizoSessionName;
+				((DrupalRoleProvider)Roles.Provider).drupalSessionName = solrizoSessionName;
 				JavaScriptSerializer jss = new JavaScriptSerializer();
 				String cookieJsonData = solrizoSessionNameCookie.Value.Replace("\\\"", "'").Replace("\"", "");
 				authorisedUser = jss.Deserialize<AuthorizationCookieData>(cookieJsonData);
@@ -139,12 +139,12 @@ namespace OblaNo
 			finally {
 				wAppDataContext.Dispose();
 			}
-			((SolriZoRoleProvider)Roles.Provider).UserRoles.AddRange(new List<string> { getCfgVal(AUTH_USERGROUP_TK) });
+			((DrupalRoleProvider)Roles.Provider).UserRoles.AddRange(new List<string> { getCfgVal(AUTH_USERGROUP_TK) });
 
 			if (authorisedUser.isAdmin) {
-				((SolriZoRoleProvider)Roles.Provider).UserRoles.Add(getCfgVal(ADMIN_USERGROUP_TK));
+				((DrupalRoleProvider)Roles.Provider).UserRoles.Add(getCfgVal(ADMIN_USERGROUP_TK));
 			}
-			((SolriZoRoleProvider)Roles.Provider).solrizoUserUUID = authorisedUser.userUUID;
+			((DrupalRoleProvider)Roles.Provider).drupalUserUUID = authorisedUser.userUUID;
 
 			return true;
 		}

@@ -100,7 +100,7 @@ namespace OblaNo.KeysCentral
 
 
                         KeyUpload ku = new KeyUpload();
-                        ks.LocalResourcePath = ku.UploadFile(this.Page, ks.id, (FileUpload)templateControl.DataControl);
+                        ks.LocalResourcePath = ku.UploadFile(this.Page, ks.id, (FileUpload)templateControl.DataControl, null);
 
                         context.SaveChanges();
                     }

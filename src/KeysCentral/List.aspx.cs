@@ -13,7 +13,6 @@ using System.Web.Security;
 using System.Reflection;
 
 using OblaNo.Model;
-using OblaNo.Security;
 using OblaNo.eUtils;
 using OblaNo.eFetchTaxon;
 

@@ -6,9 +6,9 @@ namespace OblaNo.Model
 	/// </summary>
 	[global::System.Serializable()]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="OblaNoModel", Name="KeyStore")]
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="OblaNoModel", Name="KeyStore")]
 	[global::System.ComponentModel.DataAnnotations.MetadataTypeAttribute(typeof(KeyStore.KeyStoreMetadata))]
-	public partial class KeyStore : global::System.Data.Objects.DataClasses.EntityObject
+	public partial class KeyStore : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 		#region Factory Method
 	
@@ -37,7 +37,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int64 id
 		{
@@ -51,7 +51,7 @@ namespace OblaNo.Model
 				{
 					this.IdChanging(value);
 					this.ReportPropertyChanging("id");
-					this._id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					this._id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					this.ReportPropertyChanged("id");
 					this.IdChanged();
 				}
@@ -64,7 +64,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.DateTime DateAdded
 		{
@@ -76,7 +76,7 @@ namespace OblaNo.Model
 			{
 				this.OnDateAddedChanging(value);
 				this.ReportPropertyChanging("DateAdded");
-				this._DateAdded = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._DateAdded = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("DateAdded");
 				this.OnDateAddedChanged();
 			}
@@ -88,7 +88,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int64 HitCount
 		{
@@ -100,7 +100,7 @@ namespace OblaNo.Model
 			{
 				this.OnHitCountChanging(value);
 				this.ReportPropertyChanging("HitCount");
-				this._HitCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._HitCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("HitCount");
 				this.OnHitCountChanged();
 			}
@@ -112,7 +112,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Title
 		{
@@ -124,7 +124,7 @@ namespace OblaNo.Model
 			{
 				this.OnTitleChanging(value);
 				this.ReportPropertyChanging("Title");
-				this._Title = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				this._Title = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				this.ReportPropertyChanged("Title");
 				this.OnTitleChanged();
 			}
@@ -136,7 +136,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String ExternalResourcePath
 		{
@@ -148,7 +148,7 @@ namespace OblaNo.Model
 			{
 				this.OnExternalResourcePathChanging(value);
 				this.ReportPropertyChanging("ExternalResourcePath");
-				this._ExternalResourcePath = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._ExternalResourcePath = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("ExternalResourcePath");
 				this.OnExternalResourcePathChanged();
 			}
@@ -160,7 +160,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String LocalResourcePath
 		{
@@ -172,7 +172,7 @@ namespace OblaNo.Model
 			{
 				this.OnLocalResourcePathChanging(value);
 				this.ReportPropertyChanging("LocalResourcePath");
-				this._LocalResourcePath = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._LocalResourcePath = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("LocalResourcePath");
 				this.OnLocalResourcePathChanged();
 			}
@@ -184,7 +184,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Description
 		{
@@ -196,7 +196,7 @@ namespace OblaNo.Model
 			{
 				this.OnDescriptionChanging(value);
 				this.ReportPropertyChanging("Description");
-				this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Description");
 				this.OnDescriptionChanged();
 			}
@@ -208,7 +208,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Creator
 		{
@@ -220,7 +220,7 @@ namespace OblaNo.Model
 			{
 				this.OnCreatorChanging(value);
 				this.ReportPropertyChanging("Creator");
-				this._Creator = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Creator = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Creator");
 				this.OnCreatorChanged();
 			}
@@ -232,7 +232,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Contributor
 		{
@@ -244,7 +244,7 @@ namespace OblaNo.Model
 			{
 				this.OnContributorChanging(value);
 				this.ReportPropertyChanging("Contributor");
-				this._Contributor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Contributor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Contributor");
 				this.OnContributorChanged();
 			}
@@ -256,7 +256,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Publisher
 		{
@@ -268,7 +268,7 @@ namespace OblaNo.Model
 			{
 				this.OnPublisherChanging(value);
 				this.ReportPropertyChanging("Publisher");
-				this._Publisher = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Publisher = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Publisher");
 				this.OnPublisherChanged();
 			}
@@ -280,7 +280,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Int64> PublishedYear
 		{
@@ -292,7 +292,7 @@ namespace OblaNo.Model
 			{
 				this.OnPublishedYearChanging(value);
 				this.ReportPropertyChanging("PublishedYear");
-				this._PublishedYear = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._PublishedYear = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("PublishedYear");
 				this.OnPublishedYearChanged();
 			}
@@ -304,7 +304,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Version
 		{
@@ -316,7 +316,7 @@ namespace OblaNo.Model
 			{
 				this.OnVersionChanging(value);
 				this.ReportPropertyChanging("Version");
-				this._Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Version");
 				this.OnVersionChanged();
 			}
@@ -328,7 +328,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Citation
 		{
@@ -340,7 +340,7 @@ namespace OblaNo.Model
 			{
 				this.OnCitationChanging(value);
 				this.ReportPropertyChanging("Citation");
-				this._Citation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Citation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Citation");
 				this.OnCitationChanged();
 			}
@@ -352,7 +352,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String TaxonomicScope
 		{
@@ -364,7 +364,7 @@ namespace OblaNo.Model
 			{
 				this.OnTaxonomicScopeChanging(value);
 				this.ReportPropertyChanging("TaxonomicScope");
-				this._TaxonomicScope = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._TaxonomicScope = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("TaxonomicScope");
 				this.OnTaxonomicScopeChanged();
 			}
@@ -376,7 +376,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String TaxaContainedList
 		{
@@ -388,7 +388,7 @@ namespace OblaNo.Model
 			{
 				this.OnTaxaContainedListChanging(value);
 				this.ReportPropertyChanging("TaxaContainedList");
-				this._TaxaContainedList = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._TaxaContainedList = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("TaxaContainedList");
 				this.OnTaxaContainedListChanged();
 			}
@@ -400,7 +400,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String GeographicScope
 		{
@@ -412,7 +412,7 @@ namespace OblaNo.Model
 			{
 				this.OnGeographicScopeChanging(value);
 				this.ReportPropertyChanging("GeographicScope");
-				this._GeographicScope = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._GeographicScope = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("GeographicScope");
 				this.OnGeographicScopeChanged();
 			}
@@ -424,7 +424,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Boolean> SubmitterIsOwner
 		{
@@ -436,7 +436,7 @@ namespace OblaNo.Model
 			{
 				this.OnSubmitterIsOwnerChanging(value);
 				this.ReportPropertyChanging("SubmitterIsOwner");
-				this._SubmitterIsOwner = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._SubmitterIsOwner = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("SubmitterIsOwner");
 				this.OnSubmitterIsOwnerChanged();
 			}
@@ -448,7 +448,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String CCRightsURI
 		{
@@ -460,7 +460,7 @@ namespace OblaNo.Model
 			{
 				this.OnCCRightsURIChanging(value);
 				this.ReportPropertyChanging("CCRightsURI");
-				this._CCRightsURI = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._CCRightsURI = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("CCRightsURI");
 				this.OnCCRightsURIChanged();
 			}
@@ -472,7 +472,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String CCRightsImageURI
 		{
@@ -484,7 +484,7 @@ namespace OblaNo.Model
 			{
 				this.OnCCRightsImageURIChanging(value);
 				this.ReportPropertyChanging("CCRightsImageURI");
-				this._CCRightsImageURI = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._CCRightsImageURI = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("CCRightsImageURI");
 				this.OnCCRightsImageURIChanged();
 			}
@@ -496,7 +496,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String CCRightsDescription
 		{
@@ -508,7 +508,7 @@ namespace OblaNo.Model
 			{
 				this.OnCCRightsDescriptionChanging(value);
 				this.ReportPropertyChanging("CCRightsDescription");
-				this._CCRightsDescription = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._CCRightsDescription = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("CCRightsDescription");
 				this.OnCCRightsDescriptionChanged();
 			}
@@ -520,7 +520,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Boolean AllowEmailContact
 		{
@@ -532,7 +532,7 @@ namespace OblaNo.Model
 			{
 				this.OnAllowEmailContactChanging(value);
 				this.ReportPropertyChanging("AllowEmailContact");
-				this._AllowEmailContact = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._AllowEmailContact = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("AllowEmailContact");
 				this.OnAllowEmailContactChanged();
 			}
@@ -544,7 +544,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String ContactEmail
 		{
@@ -556,7 +556,7 @@ namespace OblaNo.Model
 			{
 				this.OnContactEmailChanging(value);
 				this.ReportPropertyChanging("ContactEmail");
-				this._ContactEmail = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._ContactEmail = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("ContactEmail");
 				this.OnContactEmailChanged();
 			}
@@ -568,7 +568,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Int64> TaxonomicCompletenessId
 		{
@@ -580,7 +580,7 @@ namespace OblaNo.Model
 			{
 				this.OnTaxonomicCompletenessIdChanging(value);
 				this.ReportPropertyChanging("TaxonomicCompletenessId");
-				this._TaxonomicCompletenessId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._TaxonomicCompletenessId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("TaxonomicCompletenessId");
 				this.OnTaxonomicCompletenessIdChanged();
 			}
@@ -592,7 +592,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Int64> PropertiesId
 		{
@@ -604,7 +604,7 @@ namespace OblaNo.Model
 			{
 				this.OnPropertiesIdChanging(value);
 				this.ReportPropertyChanging("PropertiesId");
-				this._PropertiesId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._PropertiesId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("PropertiesId");
 				this.OnPropertiesIdChanged();
 			}
@@ -616,7 +616,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Int64> RightsId
 		{
@@ -628,7 +628,7 @@ namespace OblaNo.Model
 			{
 				this.OnRightsIdChanging(value);
 				this.ReportPropertyChanging("RightsId");
-				this._RightsId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				this._RightsId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("RightsId");
 				this.OnRightsIdChanged();
 			}
@@ -640,7 +640,7 @@ namespace OblaNo.Model
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String Tags
 		{
@@ -652,7 +652,7 @@ namespace OblaNo.Model
 			{
 				this.OnTagsChanging(value);
 				this.ReportPropertyChanging("Tags");
-				this._Tags = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				this._Tags = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				this.ReportPropertyChanged("Tags");
 				this.OnTagsChanged();
 			}
@@ -670,16 +670,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_UserProfiles", "UserProfile")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_UserProfiles", "UserProfile")]
         public global::OblaNo.Model.UserProfile userprofile
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile").Value = value;
             }
         }
         /// <summary>
@@ -687,17 +687,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.UserProfile> userprofileReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.UserProfile> userprofileReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.UserProfile>("OblaNoModel.FK_UserProfiles", "UserProfile", value);
                 }
             }
         }
@@ -707,16 +707,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_ResourceTypes", "resourcetype")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_ResourceTypes", "resourcetype")]
         public global::OblaNo.Model.ResourceType resourcetype
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype").Value = value;
             }
         }
         /// <summary>
@@ -724,17 +724,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.ResourceType> resourcetypeReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.ResourceType> resourcetypeReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.ResourceType>("OblaNoModel.FK_ResourceTypes", "resourcetype", value);
                 }
             }
         }
@@ -744,16 +744,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Accessibility", "accessibility")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Accessibility", "accessibility")]
         public global::OblaNo.Model.Accessibility accessibility
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility").Value = value;
             }
         }
         /// <summary>
@@ -761,17 +761,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.Accessibility> accessibilityReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.Accessibility> accessibilityReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Accessibility>("OblaNoModel.FK_Accessibility", "accessibility", value);
                 }
             }
         }
@@ -781,16 +781,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Language", "languages")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Language", "languages")]
         public global::OblaNo.Model.Language languages
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages").Value = value;
             }
         }
         /// <summary>
@@ -798,17 +798,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.Language> languagesReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.Language> languagesReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Language>("OblaNoModel.FK_Language", "languages", value);
                 }
             }
         }
@@ -818,16 +818,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Vocabulary", "vocabulary")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Vocabulary", "vocabulary")]
         public global::OblaNo.Model.Vocabulary vocabulary
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary").Value = value;
             }
         }
         /// <summary>
@@ -835,17 +835,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.Vocabulary> vocabularyReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.Vocabulary> vocabularyReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Vocabulary>("OblaNoModel.FK_Vocabulary", "vocabulary", value);
                 }
             }
         }
@@ -855,16 +855,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_TechnicalSkills", "technicalskills")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_TechnicalSkills", "technicalskills")]
         public global::OblaNo.Model.TechnicalSkills technicalskills
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills").Value = value;
             }
         }
         /// <summary>
@@ -872,17 +872,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.TechnicalSkills> technicalskillsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.TechnicalSkills> technicalskillsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.TechnicalSkills>("OblaNoModel.FK_TechnicalSkills", "technicalskills", value);
                 }
             }
         }
@@ -892,16 +892,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Imagery", "imagery")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Imagery", "imagery")]
         public global::OblaNo.Model.Imagery imagery
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery").Value = value;
             }
         }
         /// <summary>
@@ -909,17 +909,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.Imagery> imageryReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.Imagery> imageryReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.Imagery>("OblaNoModel.FK_Imagery", "imagery", value);
                 }
             }
         }
@@ -929,16 +929,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_TaxonomicCompleteness", "taxonomiccompleteness")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_TaxonomicCompleteness", "taxonomiccompleteness")]
         public global::OblaNo.Model.TaxonomicCompleteness taxonomiccompleteness
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness").Value = value;
             }
         }
         /// <summary>
@@ -946,17 +946,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.TaxonomicCompleteness> taxonomiccompletenessReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.TaxonomicCompleteness> taxonomiccompletenessReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.TaxonomicCompleteness>("OblaNoModel.FK_TaxonomicCompleteness", "taxonomiccompleteness", value);
                 }
             }
         }
@@ -966,18 +966,18 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_KeyStore", "taxacontained")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::OblaNo.Model.taxacontained> taxacontained
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_KeyStore", "taxacontained")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::OblaNo.Model.taxacontained> taxacontained
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::OblaNo.Model.taxacontained>("OblaNoModel.FK_KeyStore", "taxacontained");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::OblaNo.Model.taxacontained>("OblaNoModel.FK_KeyStore", "taxacontained");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::OblaNo.Model.taxacontained>("OblaNoModel.FK_KeyStore", "taxacontained", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::OblaNo.Model.taxacontained>("OblaNoModel.FK_KeyStore", "taxacontained", value);
                 }
             }
         }
@@ -987,16 +987,16 @@ namespace OblaNo.Model
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Rights", "rights")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("OblaNoModel", "FK_Rights", "rights")]
         public global::OblaNo.Model.rights rights
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights").Value = value;
             }
         }
         /// <summary>
@@ -1004,17 +1004,17 @@ namespace OblaNo.Model
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::OblaNo.Model.rights> rightsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::OblaNo.Model.rights> rightsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::OblaNo.Model.rights>("OblaNoModel.FK_Rights", "rights", value);
                 }
             }
         }

@@ -1,16 +1,25 @@
-[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
 
-[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_UserProfiles", "UserProfile", System.Data.Objects.DataClasses.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.UserProfile), "KeyStore", System.Data.Objects.DataClasses.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
-[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Vocabulary", "Vocabulary", System.Data.Objects.DataClasses.RelationshipMultiplicity.One, typeof(OblaNo.Model.Vocabulary), "KeyStore", System.Data.Objects.DataClasses.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
-[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Titles", "Title", System.Data.Objects.DataClasses.RelationshipMultiplicity.One, typeof(OblaNo.Model.Title), "UserProfile", System.Data.Objects.DataClasses.RelationshipMultiplicity.Many, typeof(OblaNo.Model.UserProfile), true)]
-[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Experience", "Experience", System.Data.Objects.DataClasses.RelationshipMultiplicity.One, typeof(OblaNo.Model.Experience), "UserProfile", System.Data.Objects.DataClasses.RelationshipMultiplicity.Many, typeof(OblaNo.Model.UserProfile), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_UserProfiles", "UserProfile", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.UserProfile), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Vocabulary", "Vocabulary", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(OblaNo.Model.Vocabulary), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Titles", "Title", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(OblaNo.Model.Title), "UserProfile", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.UserProfile), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Experience", "Experience", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(OblaNo.Model.Experience), "UserProfile", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.UserProfile), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_ResourceTypes", "resourcetype", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.ResourceType), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Accessibility", "accessibility", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.Accessibility), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Language", "languages", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.Language), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_TechnicalSkills", "technicalskills", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.TechnicalSkills), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Imagery", "imagery", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.Imagery), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_TaxonomicCompleteness", "taxonomiccompleteness", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.TaxonomicCompleteness), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_KeyStore", "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(OblaNo.Model.KeyStore), "taxacontained", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.taxacontained), false)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_Rights", "rights", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(OblaNo.Model.rights), "KeyStore", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.KeyStore), true)]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("OblaNoModel", "FK_RegionType", "regiontype", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.One, typeof(OblaNo.Model.RegionType), "region", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(OblaNo.Model.Region), false)]
 
 namespace OblaNo.Model {
     using System;
     using System.ComponentModel;
-    using System.Data.EntityClient;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     using System.ComponentModel.DataAnnotations;

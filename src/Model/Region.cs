@@ -1,6 +1,6 @@
 using System; 
 using System.Runtime.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 namespace OblaNo.Model { 
     /// <summary>
     /// No Metadata Documentation available.
@@ -37,7 +37,7 @@ namespace OblaNo.Model {
                 if (_id != value) {
                     OnidChanging(value);
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                     OnidChanged();
                 }
@@ -63,7 +63,7 @@ namespace OblaNo.Model {
                 ReportPropertyChanging("Name");
                 // false marks Name as required. SetValidValue throws a ConstraintException for
                 // null but accepts an empty string.
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Name");
                 OnNameChanged();
             }
@@ -86,7 +86,7 @@ namespace OblaNo.Model {
                 // change.
                 OnDisplayOrderChanging(value);
                 ReportPropertyChanging("DisplayOrder");
-                _DisplayOrder = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DisplayOrder = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DisplayOrder");
                 OnDisplayOrderChanged();
             }

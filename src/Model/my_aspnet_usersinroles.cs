@@ -1,6 +1,6 @@
 using System; 
 using System.Runtime.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 namespace OblaNo.Model { 
     /// <summary>
     /// No Metadata Documentation available.
@@ -38,7 +38,7 @@ namespace OblaNo.Model {
                 if (_roleId != value) {
                     OnroleIdChanging(value);
                     ReportPropertyChanging("roleId");
-                    _roleId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _roleId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("roleId");
                     OnroleIdChanged();
                 }
@@ -63,7 +63,7 @@ namespace OblaNo.Model {
                 if (_userId != value) {
                     OnuserIdChanging(value);
                     ReportPropertyChanging("userId");
-                    _userId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _userId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("userId");
                     OnuserIdChanged();
                 }

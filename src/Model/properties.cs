@@ -1,6 +1,6 @@
 using System; 
 using System.Runtime.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 namespace OblaNo.Model { 
     /// <summary>
     /// No Metadata Documentation available.
@@ -36,7 +36,7 @@ namespace OblaNo.Model {
                 // runs both hooks and reports a change.
                 OnHitCountChanging(value);
                 ReportPropertyChanging("HitCount");
-                _HitCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _HitCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("HitCount");
                 OnHitCountChanged();
             }
@@ -60,7 +60,7 @@ namespace OblaNo.Model {
                 if (_id != value) {
                     OnidChanging(value);
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                     OnidChanged();
                 }

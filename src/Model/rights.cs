@@ -1,6 +1,6 @@
 using System; 
 using System.Runtime.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 namespace OblaNo.Model { 
     /// <summary>
     /// No Metadata Documentation available.
@@ -34,7 +34,7 @@ namespace OblaNo.Model {
                 ReportPropertyChanging("CCRightsDescription");
                 // true allows null, matching IsNullable=true on the attribute. No format or length
                 // check is made on any of the three strings.
-                _CCRightsDescription = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CCRightsDescription = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CCRightsDescription");
                 OnCCRightsDescriptionChanged();
             }
@@ -57,7 +57,7 @@ namespace OblaNo.Model {
                 // including null or an empty string, is stored as given.
                 OnCCRightsImageURIChanging(value);
                 ReportPropertyChanging("CCRightsImageURI");
-                _CCRightsImageURI = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CCRightsImageURI = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CCRightsImageURI");
                 OnCCRightsImageURIChanged();
             }
@@ -80,7 +80,7 @@ namespace OblaNo.Model {
                 // not validated as a URI.
                 OnCCRightsURIChanging(value);
                 ReportPropertyChanging("CCRightsURI");
-                _CCRightsURI = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CCRightsURI = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CCRightsURI");
                 OnCCRightsURIChanged();
             }
@@ -104,7 +104,7 @@ namespace OblaNo.Model {
                 if (_id != value) {
                     OnidChanging(value);
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                     OnidChanged();
                 }

@@ -174,3 +174,44 @@ namespace OblaNo.eFetchTaxon {
 		}
 	}
 }
+
+namespace OblaNo.eFetchTaxon {
+
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.ncbi.nlm.nih.gov/soap/eutils/efetch_taxonomy")]
+	public class eFetchResult {
+
+		[System.Xml.Serialization.XmlArrayItemAttribute("Taxon", IsNullable = false)]
+		public TaxonType[] TaxaSet { get; set; }
+	}
+
+	[System.SerializableAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.ncbi.nlm.nih.gov/soap/eutils/efetch_taxonomy")]
+	public class TaxonType {
+
+		public string TaxId { get; set; }
+
+		public string ScientificName { get; set; }
+
+		public string Rank { get; set; }
+	}
+
+	public delegate void run_eFetchCompletedEventHandler(object sender, run_eFetchCompletedEventArgs e);
+
+	public class run_eFetchCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+		private object[] results;
+
+		internal run_eFetchCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+				base(exception, cancelled, userState) {
+			this.results = results;
+		}
+
+		public eFetchResult Result {
+			get {
+				this.RaiseExceptionIfNecessary();
+				return ((eFetchResult)(this.results[0]));
+			}
+		}
+	}
+}

@@ -41,7 +41,7 @@ CREATE TABLE `keystore` (
   `RightsId` BIGINT,
   `Tags` VARCHAR(255),
   `UserProfileId` INT,
-  `VocabularyId` BIGINT,
+  `VocabularyId` BIGINT NOT NULL,
   `ResourceTypeId` BIGINT,
   `AccessibilityId` BIGINT,
   `LanguageId` BIGINT,
@@ -78,8 +78,8 @@ CREATE TABLE `userprofiles` (
   `ApiKeyRequested` TINYINT(1) NOT NULL,
   `DrupalApiKey` VARCHAR(255),
   `UserUUID` VARCHAR(255),
-  `TitleId` BIGINT,
-  `ExperienceId` BIGINT,
+  `TitleId` BIGINT NOT NULL,
+  `ExperienceId` BIGINT NOT NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE TABLE `resourcetypes` (
@@ -93,7 +93,7 @@ CREATE TABLE `regions` (
   `id` BIGINT NOT NULL AUTO_INCREMENT,
   `Name` VARCHAR(255) NOT NULL,
   `DisplayOrder` BIGINT NOT NULL,
-  `RegionTypeId` BIGINT,
+  `RegionTypeId` BIGINT NOT NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE TABLE `regiontypes` (
@@ -143,7 +143,7 @@ CREATE TABLE `taxonomiccompleteness` (
 CREATE TABLE `taxacontained` (
   `id` BIGINT NOT NULL AUTO_INCREMENT,
   `Name` VARCHAR(255) NOT NULL,
-  `KeyStoreId` BIGINT,
+  `KeyStoreId` BIGINT NOT NULL,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE TABLE `rights` (

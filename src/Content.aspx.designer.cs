@@ -6,7 +6,7 @@ namespace OblaNo
 
         protected global::System.Web.UI.WebControls.Label HelpContextID;
 
-        protected global::System.Web.UI.WebControls.LinqDataSource PageContentsLDS;
+        protected global::System.Web.UI.WebControls.EntityDataSource PageContentsLDS;
 
         protected global::System.Web.UI.WebControls.FormView PageContentDLS;
     }

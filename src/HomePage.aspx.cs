@@ -15,9 +15,9 @@
         protected ScriptManagerProxy ScriptManagerProxy1;
         protected Label HelpContextID;
         protected FormView PageContentDLS;
-        protected LinqDataSource PageContentsLDS;
+        protected EntityDataSource PageContentsLDS;
         protected FormView FormView1;
-        protected LinqDataSource PageSkyScraperLDS;
+        protected EntityDataSource PageSkyScraperLDS;
 
         protected void Page_Load(object sender, EventArgs e)
         {

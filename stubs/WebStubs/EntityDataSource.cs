@@ -13,6 +13,7 @@ using System.Web.UI.WebControls;
 
 namespace System.Web.UI.WebControls
 {
+    [ParseChildren(true), PersistChildren(false)]
     public class EntityDataSource : DataSourceControl
     {
         private readonly ParameterCollection _whereParameters = new ParameterCollection();

@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
 # Starts the Keys Central site on this machine: MariaDB with the schema and seed, the build,
-# fastcgi-mono-server4 behind nginx on http://127.0.0.1:${SITE_PORT:-8080}/.
+# the stand-in servers, fastcgi-mono-server4 behind nginx on http://127.0.0.1:${SITE_PORT:-8080}/.
 # State lives in .run/ (deleted and made anew by every start). `bash run.sh stop` stops it all.
 set -eu
 top=$(cd "$(dirname "$0")" && pwd); run="$top/.run"
-SITE_PORT=${SITE_PORT:-8080}; FCGI_PORT=${FCGI_PORT:-9000}; DB_PORT=${DB_PORT:-3307}
+SITE_PORT=${SITE_PORT:-8080}; FCGI_PORT=${FCGI_PORT:-9000}; DB_PORT=${DB_PORT:-3307}; SERVICES_PORT=${SERVICES_PORT:-8081}
 
 stop() {
   for f in "$run"/*.pid; do [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null || true; done
@@ -28,6 +28,10 @@ GRANT ALL ON oblano.* TO 'oblano'@'localhost';
 SQL
 mariadb --no-defaults -S "$run/db.sock" -uroot oblano < "$top/db/schema.sql"
 mariadb --no-defaults -S "$run/db.sock" -uroot oblano < "$top/db/seed.sql"
+
+# The stand-in servers (stubs/services): taxon service.
+python3 "$top/stubs/services/services.py" "$SERVICES_PORT" >"$run/services.log" 2>&1 &
+echo $! > "$run/services.pid"
 
 # Build and serve.
 dotnet build "$top/OblaNo.slnx" -nologo -v q >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }

@@ -78,8 +78,8 @@ CREATE TABLE `userprofiles` (
   `ApiKeyRequested` TINYINT(1) NOT NULL,
   `DrupalApiKey` VARCHAR(255),
   `UserUUID` VARCHAR(255),
-  `TitleId` BIGINT NOT NULL,
-  `ExperienceId` BIGINT NOT NULL,
+  `TitleId` BIGINT,
+  `ExperienceId` BIGINT,
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 CREATE TABLE `resourcetypes` (

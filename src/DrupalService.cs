@@ -390,6 +390,7 @@ namespace OblaNo
 			HttpWebRequest request;
 			HttpWebResponse response;
 			string session_name, sessionid, drupalUserUUID, drupalId = null, apikey_guid = null;
+			int drupalUid = 0;
 			drupalRoles drupalRolesObj = null;
 			XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
 			try
@@ -442,6 +443,7 @@ namespace OblaNo
 						drupalRolesObj = responseObject.user.roles;
 						apikey_guid = responseObject.user.user_apikey.und.item.FirstOrDefault().value;
 						drupalId = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
+						drupalUid = responseObject.user.uid;
 					}
 				}
 				else
@@ -470,6 +472,7 @@ namespace OblaNo
 						drupalRolesObj = responseObject.user.roles;
 						apikey_guid = responseObject.user.user_apikey.und.item.FirstOrDefault().value;
 						drupalId = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
+						drupalUid = responseObject.user.uid;
 					}
 				}
 				(Roles.Provider as DrupalRoleProvider).drupalSessionName = session_name;
@@ -519,6 +522,7 @@ namespace OblaNo
 				}
 				(Roles.Provider as DrupalRoleProvider).UserRoles.AddRange(drupalRolesObj.item);
 				(Roles.Provider as DrupalRoleProvider).drupalUserUUID = drupalUserUUID;
+				HttpContext.Current.Session["drupalUserProfileURL"] = compURL + drupalUserProfileURITmpl.Replace(drupalUidToken, drupalUid.ToString());
 				return (Roles.Provider as DrupalRoleProvider).UserRoles.Exists(r => r.Equals(authenticatedUserGroup, StringComparison.CurrentCultureIgnoreCase));
 			}
 			catch

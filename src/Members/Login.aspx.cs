@@ -29,6 +29,9 @@ namespace OblaNo.Members
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            // A token sign-in from Drupal arrives as ?t=<token>.
+            if (Request.QueryString["t"] != null && new DrupalService().Login(Request.QueryString["t"]))
+                Response.Redirect(FormsAuthentication.DefaultUrl);
         }
 
         protected void Login1_Authenticate(object sender, AuthenticateEventArgs e)

@@ -12,7 +12,7 @@ namespace OblaNo.Members {
 		protected void Page_Load(object sender, EventArgs e) {
 			DrupalService drupalService = new DrupalService();
 			drupalService.Logout();
-			Response.Redirect("~/Members/login.aspx", true);
+			Response.Redirect("~/Members/Login.aspx", true);
 		}
 	}
 }

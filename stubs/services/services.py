@@ -1,10 +1,11 @@
 #!/usr/bin/env python3
 # Stand-in for the outside servers the site calls, on 127.0.0.1 (port from argv, default 8081):
-# the taxon service (hierarchies, taxon nodes and taxa of a small tree of its own).
+# the taxon service (hierarchies, taxon nodes and taxa of a small tree of its own) and the Drupal site's
+# sign-in services (users of its own; login, logout, token validation and account info).
 # Not the real services: a plain replacement that answers what the site sends and reads.
-import sys
+import base64, re, hashlib, json, secrets, subprocess, sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import urlsplit, unquote
+from urllib.parse import urlsplit, unquote, parse_qs
 from xml.sax.saxutils import quoteattr, escape
 
 DEFAULT_HIERARCHY = 'urn:identifylife.org:hierarchy:col2009ac'
@@ -52,6 +53,84 @@ def taxon_service(kind, uuid):
     return None
 
 
+# Drupal users: name -> password, uid, uuid, api key, display name, roles
+USERS = {
+    'alice': ('alice-pw', 1, '6f1c2a3e-0000-4000-8000-000000000001', '0a1b2c3d-1111-4000-8000-00000000000a', 'Alice', ['authenticated user']),
+    'admin': ('admin-pw', 2, '6f1c2a3e-0000-4000-8000-000000000002', '0a1b2c3d-1111-4000-8000-00000000000b', 'Site Administrator',
+              ['authenticated user', 'Site Admin']),
+    'bob': ('bob-pw', 3, '6f1c2a3e-0000-4000-8000-000000000003', '0a1b2c3d-1111-4000-8000-00000000000c', 'Bob', ['authenticated user']),
+}
+SESSION_NAME = 'SESSd41d8cd98f00b204'
+SESSIONS = {}      # sessid -> user name
+TOKENS = {}        # hashed sid -> user name
+LOGOUTS = []       # sessids whose logout was asked for
+# The token the site decrypts (DrupalService.DrupalDecrypt): TripleDES-CBC, no padding, shared key and IV.
+SHARED_KEY_AND_IV = b'SHARED-KEY-PLACEHOLDER-0IV-PLACE'
+
+
+def drupal_field(value):
+    return '<und is_array="true"><item><value>%s</value></item></und>' % escape(value)
+
+
+def drupal_user(name):
+    password, uid, uuid, apikey, display, roles = USERS[name]
+    return ('<user><uid>%d</uid><name>%s</name><mail>%s@example.org</mail><status>1</status><roles is_array="true">%s</roles>'
+            '<user_uuid>%s</user_uuid><user_apikey>%s</user_apikey><user_display_name>%s</user_display_name></user>'
+            % (uid, escape(name), escape(name), ''.join('<item>%s</item>' % escape(r) for r in roles),
+               drupal_field(uuid), drupal_field(apikey), drupal_field(display)))
+
+
+def issue_token(name):
+    sid = secrets.token_hex(16)
+    hashed = hashlib.sha1(sid.encode()).hexdigest()
+    TOKENS[hashed] = name
+    plain = ('api_key=%s;hashed_sid=%s' % (USERS[name][3], hashed)).encode()
+    plain += b'\0' * (-len(plain) % 8)
+    cipher = subprocess.run(['openssl', 'enc', '-des-ede3-cbc', '-nopad', '-K', SHARED_KEY_AND_IV[:24].hex(),
+                             '-iv', SHARED_KEY_AND_IV[24:].hex()], input=plain, capture_output=True, check=True).stdout
+    return base64.b64encode(cipher).decode().replace('+', '-').replace('/', '_').rstrip('=')
+
+
+def token_user(body):
+    data = json.loads(body or '{}').get('data') or {}
+    name = TOKENS.get(data.get('hashed_sid'))
+    return name if name and USERS[name][3] == data.get('api_key') else None
+
+
+def drupal(method, q, body, cookies, query):
+    """(status, XML) for a Drupal ?q= request."""
+    if method == 'POST' and q == 'services/user/login':
+        request = json.loads(body or '{}')
+        user = USERS.get(request.get('username'))
+        if not user or user[0] != request.get('password'):
+            return 401, '<result>Wrong username or password.</result>'
+        sessid = secrets.token_hex(16)
+        SESSIONS[sessid] = request['username']
+        return 200, ('<result><sessid>%s</sessid><session_name>%s</session_name>%s</result>'
+                     % (sessid, SESSION_NAME, drupal_user(request['username'])))
+    if q == 'user/logout':
+        sessid = cookies.get(SESSION_NAME)
+        LOGOUTS.append(sessid)
+        SESSIONS.pop(sessid, None)
+        return 200, '<result>1</result>'
+    if method == 'POST' and q in ('services/solrizo/validate', 'services/solrizo/account'):
+        name = token_user(body)
+        if not name:
+            return 401, '<result>Invalid token.</result>'
+        if q.endswith('validate'):
+            return 200, ('<result><user_uuid>%s</user_uuid><user_display_name>%s</user_display_name><session_name>%s</session_name></result>'
+                         % (USERS[name][2], escape(USERS[name][4]), SESSION_NAME))
+        return 200, '<result>%s</result>' % drupal_user(name)
+    if q == 'stub/token':
+        return 200, '<token>%s</token>' % issue_token(query.get('name', ['alice'])[0])
+    if q == 'stub/logouts':
+        return 200, '<logouts>%s</logouts>' % ''.join('<sessid>%s</sessid>' % escape(str(x)) for x in LOGOUTS)
+    m = re.match(r'user/(\d+)/Edit$', q)
+    if m and any(u[1] == int(m.group(1)) for u in USERS.values()):
+        return 200, '<html><body>Drupal profile of user %s</body></html>' % m.group(1)
+    return 404, '<result>Not found</result>'
+
+
 class Handler(BaseHTTPRequestHandler):
     def reply(self, status, body, content_type='application/xml'):
         data = body.encode('utf-8')
@@ -61,7 +140,20 @@ class Handler(BaseHTTPRequestHandler):
         self.end_headers()
         self.wfile.write(data)
 
+    def drupal(self):
+        url = urlsplit(self.path)
+        query = parse_qs(url.query)
+        body = self.rfile.read(int(self.headers.get('Content-Length') or 0)).decode('utf-8')
+        cookies = dict(c.strip().split('=', 1) for c in (self.headers.get('Cookie') or '').split(';') if '=' in c)
+        status, xml = drupal(self.command, query.get('q', [''])[0], body, cookies, query)
+        self.reply(status, '<?xml version="1.0" encoding="UTF-8"?>' + xml)
+
+    def do_POST(self):
+        self.drupal()
+
     def do_GET(self):
+        if urlsplit(self.path).path == '/':
+            return self.drupal()
         parts = [unquote(p) for p in urlsplit(self.path).path.split('/') if p]
         if len(parts) == 3 and parts[0] == 'taxon-service':
             xml = taxon_service(parts[1], parts[2])

@@ -179,3 +179,17 @@ ALTER TABLE `regions` ADD CONSTRAINT `FK_RegionType` FOREIGN KEY (`RegionTypeId`
 -- Gives every user who asked for an API key, and is allowed one, a new key.
 CREATE PROCEDURE `GenerateAPIKeys`()
   UPDATE `userprofiles` SET `ApiKey` = UUID() WHERE `ApiKeyRequested` = 1 AND `AllowApiKey` = 1 AND `ApiKey` IS NULL;
+-- The MySQL membership provider's users (see stubs/WebStubs/MySqlMembershipProvider.cs).
+CREATE TABLE `my_aspnet_users` (
+  `id` INT NOT NULL AUTO_INCREMENT,
+  `applicationId` INT NOT NULL DEFAULT 1,
+  `name` VARCHAR(256) NOT NULL,
+  PRIMARY KEY (`id`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE `my_aspnet_membership` (
+  `userId` INT NOT NULL,
+  `Email` VARCHAR(128),
+  `IsApproved` TINYINT(1) NOT NULL DEFAULT 1,
+  `CreationDate` DATETIME NOT NULL,
+  PRIMARY KEY (`userId`)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

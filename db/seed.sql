@@ -26,3 +26,7 @@ INSERT INTO contentpages (id, PageName, Title, PageContent) VALUES
  (1,'Home','Keys Central','<p>Welcome to Keys Central. Find, submit and manage identification keys: [KEY_COUNT] keys are listed so far.</p>'),
  (2,'HomeSide','News','<p>Keys Central now lists keys from contributors around the world.</p>'),
  (3,'About','About Keys Central','<p>Keys Central is a directory of identification keys for all groups of organisms.</p>');
+INSERT INTO my_aspnet_users (id, name) VALUES (1,'admin'),(2,'alice'),(3,'albert'),(4,'bob'),(5,'dave');
+INSERT INTO my_aspnet_membership (userId, Email, IsApproved, CreationDate) VALUES
+ (1,'admin@example.org',1,'2010-01-01'),(2,'alice@example.org',1,'2010-01-02'),(3,'albert@example.org',1,'2010-01-03'),
+ (4,'bob@example.org',1,'2010-01-04'),(5,'dave@example.org',1,'2010-01-05');

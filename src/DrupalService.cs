@@ -520,6 +520,7 @@ namespace OblaNo
 						lbdDataContext.SaveChanges();
 					}
 				}
+				(Roles.Provider as DrupalRoleProvider).UserRoles.Clear();
 				(Roles.Provider as DrupalRoleProvider).UserRoles.AddRange(drupalRolesObj.item);
 				(Roles.Provider as DrupalRoleProvider).drupalUserUUID = drupalUserUUID;
 				HttpContext.Current.Session["drupalUserProfileURL"] = compURL + drupalUserProfileURITmpl.Replace(drupalUidToken, drupalUid.ToString());

@@ -139,6 +139,7 @@ namespace OblaNo
 			finally {
 				wAppDataContext.Dispose();
 			}
+			((DrupalRoleProvider)Roles.Provider).UserRoles.Clear();
 			((DrupalRoleProvider)Roles.Provider).UserRoles.AddRange(new List<string> { getCfgVal(AUTH_USERGROUP_TK) });
 
 			if (authorisedUser.isAdmin) {

@@ -34,6 +34,7 @@ namespace OblaNo.Tests
                 fields[Attr(m.Value, "name")] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
             foreach (var input in inputs)
             {
+                if (input.Key.StartsWith("__")) { fields[input.Key] = input.Value; continue; }
                 string name = Regex.Matches(Html, "name=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value)
                     .First(n => n.EndsWith(input.Key));
                 fields[name] = input.Value;

@@ -3,6 +3,8 @@ using System.Net;
 using System.Net.Http;
 using MySql.Data.MySqlClient;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace OblaNo.Tests
 {
     /// <summary>The running site (test.sh starts it) and its database.</summary>

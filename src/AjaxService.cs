@@ -9,6 +9,8 @@ using System.Web.Configuration;
 using System.IO;
 using System.Data.Entity;
 using System.Web.Caching;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Core.Objects;
 
 using OblaNo.Model;
 
@@ -126,7 +128,7 @@ namespace OblaNo
             {
                 if (maxRecords > 0)
                 {
-                    string url = "http://ts.bridazo.org/taxon/name/{0}/?perPage={1}";
+                    string url = WebConfigurationManager.AppSettings["TaxonNameServiceURI"];
 
                     HttpWebRequest request =
                         HttpWebRequest.Create(
@@ -153,8 +155,16 @@ namespace OblaNo
         {
             using (OblaNoEntities entities = new OblaNoEntities())
             {
-                
-                return null;
+                // Only an entity set of the model and one of its properties may be named.
+                EntityContainer container = entities.MetadataWorkspace.GetEntityContainer(entities.DefaultContainerName, DataSpace.CSpace);
+                EntitySet set = container.BaseEntitySets.OfType<EntitySet>().FirstOrDefault(s => s.Name == tableName);
+                if (set == null || !set.ElementType.Properties.Contains(columnName)
+                    || set.ElementType.Properties[columnName].TypeUsage.EdmType.Name != "String")
+                    return null;
+                return entities.CreateQuery<object>(
+                        String.Format("SELECT VALUE it.[{0}] FROM [{1}] AS it WHERE it.[{0}] LIKE @prefix ORDER BY it.[{0}] LIMIT {2}", columnName, tableName, Math.Max(count, 0)),
+                        new ObjectParameter("prefix", (prefixText ?? "").Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%"))
+                    .AsEnumerable().Select(v => Convert.ToString(v)).ToArray();
             }
         }
 

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the outside servers the site calls, on 127.0.0.1 (port from argv, default 8081):
-# the taxon service (hierarchies, taxon nodes and taxa of a small tree of its own) and the Drupal site's
+# the taxon service (hierarchies, taxon nodes and taxa of a small tree of its own; taxon names), and the Drupal site's
 # sign-in services (users of its own; login, logout, token validation and account info).
 # Not the real services: a plain replacement that answers what the site sends and reads.
 import base64, re, hashlib, json, secrets, subprocess, sys
@@ -27,6 +27,17 @@ TAXA = {
     'urn:identifylife.org:taxon:5': ('Chordata', 'phylum'),
     'urn:identifylife.org:taxon:6': ('Coleoptera', 'order'),
 }
+
+
+# More names for the taxon name service (taxon/name/{name}/?perPage=n), beside those of the tree.
+NAMES = sorted([t[0] for t in TAXA.values()] + ['Diplura', 'Diptera', 'Formicidae', 'Coleorrhyncha', 'Glomeris marginata'])
+
+
+def taxon_names(name, per_page):
+    """XML of the names matching name (a prefix where it ends with %): count of all, at most per_page listed."""
+    found = [n for n in NAMES if (n.lower().startswith(name[:-1].lower()) if name.endswith('%') else n.lower() == name.lower())]
+    return ('<taxa count="%d">%s</taxa>'
+            % (len(found), ''.join('<taxon><name>%s</name></taxon>' % escape(n) for n in found[:per_page])))
 
 
 def lsid(taxon_id):
@@ -154,7 +165,11 @@ class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         if urlsplit(self.path).path == '/':
             return self.drupal()
-        parts = [unquote(p) for p in urlsplit(self.path).path.split('/') if p]
+        url = urlsplit(self.path)
+        parts = [unquote(p) for p in url.path.split('/') if p]
+        if len(parts) == 3 and parts[:2] == ['taxon', 'name']:
+            per_page = int(parse_qs(url.query).get('perPage', ['10'])[0])
+            return self.reply(200, '<?xml version="1.0" encoding="UTF-8"?>' + taxon_names(parts[2], per_page))
         if len(parts) == 3 and parts[0] == 'taxon-service':
             xml = taxon_service(parts[1], parts[2])
             if xml is not None:

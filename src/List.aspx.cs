@@ -22,6 +22,8 @@ namespace OblaNo
             // data source load.
             table = DynamicDataRouteHandler.GetRequestMetaTable(Context);
             GridView1.SetMetaTable(table, table.GetColumnValuesFromRoute(Context));
+            foreach (DataControlField field in new AutoFieldGenerator(table).GenerateFields(GridView1))
+                GridView1.Columns.Add(field);
             GridDataSource.EntityTypeFilter = table.EntityType.Name;
         }
 

@@ -1,0 +1,9 @@
+<%@ Control Language="C#" Inherits="OblaNo.Year_EditField" %>
+<uc:PopupHelp ID="PopupHelp1" runat="server" />
+<asp:TextBox ID="TextBox1" runat="server" Text="<%# FieldValueEditString %>" Columns="4" />
+<ajax:TextBoxWatermarkExtender ID="Watermark1" runat="server" TargetControlID="TextBox1" WatermarkCssClass="watermark" />
+<asp:RequiredFieldValidator runat="server" ID="RequiredFieldValidator1" ControlToValidate="TextBox1" Display="Static" Enabled="false" />
+<asp:CompareValidator runat="server" ID="CompareValidator1" ControlToValidate="TextBox1" Display="Static" Operator="DataTypeCheck" Type="Integer" />
+<asp:RegularExpressionValidator runat="server" ID="RegularExpressionValidator1" ControlToValidate="TextBox1" Display="Static" Enabled="false" />
+<asp:RangeValidator runat="server" ID="RangeValidator1" ControlToValidate="TextBox1" Type="Integer" Enabled="false" Display="Static" />
+<dd:DynamicValidator runat="server" ID="DynamicValidator1" ControlToValidate="TextBox1" Display="Static" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="OblaNo.ForeignKeyFilter" %>
+<asp:DropDownList runat="server" ID="DropDownList1" />

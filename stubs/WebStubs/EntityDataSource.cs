@@ -69,7 +69,7 @@ namespace System.Web.UI.WebControls
             return new[] { "DefaultView" };
         }
 
-        internal void Changed()
+        public void Changed()
         {
             RaiseDataSourceChangedEvent(EventArgs.Empty);
         }
@@ -268,7 +268,7 @@ namespace System.Web.UI.WebControls
         }
     }
 
-    internal static class ControlSearch
+    public static class ControlSearch
     {
         public static IEnumerable<T> FindAllControls<T>(this Control root) where T : Control
         {

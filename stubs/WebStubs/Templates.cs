@@ -7,6 +7,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AttributeCollection = System.ComponentModel.AttributeCollection;
@@ -267,6 +268,8 @@ namespace System.Web.DynamicData
         internal void RaiseFilterChanged()
         {
             if (FilterChanged != null) FilterChanged(this, EventArgs.Empty);
+            foreach (EntityDataSource source in Page.FindAllControls<EntityDataSource>())
+                source.Changed();
         }
 
         protected override void OnInit(EventArgs e)
@@ -356,6 +359,7 @@ namespace System.Web.DynamicData
     }
 
     /// <summary>The place where an entity template repeats its ItemTemplate for each column.</summary>
+    [ParseChildren(true), PersistChildren(false)]
     public class EntityTemplate : Control
     {
         [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(INamingContainer))]
@@ -367,9 +371,24 @@ namespace System.Web.DynamicData
     {
         public DataBoundControlMode Mode { get; set; }
 
+        /// <summary>The values of this entity's field templates, for the FormView's insert or update.</summary>
+        private void ExtractValues(IOrderedDictionary values)
+        {
+            foreach (DynamicControl control in DynamicDataExtensions.Descendants(this).OfType<DynamicControl>())
+                control.ExtractValues(values);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            for (Control c = Parent; c != null; c = c.Parent)
+            {
+                var form = c as FormView;
+                if (form == null) continue;
+                form.ItemInserting += (s, a) => ExtractValues(a.Values);
+                form.ItemUpdating += (s, a) => ExtractValues(a.NewValues);
+                break;
+            }
             MetaTable table = DynamicDataExtensions.FindMetaTable(this);
             string[] suffixes = Mode == DataBoundControlMode.Insert ? new[] { "_Insert", "_Edit", "" } : Mode == DataBoundControlMode.Edit ? new[] { "_Edit", "" } : new[] { "" };
             foreach (string name in new[] { table.Name, "Default" })

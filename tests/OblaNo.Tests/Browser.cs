@@ -34,14 +34,14 @@ namespace OblaNo.Tests
                 fields[Attr(m.Value, "name")] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
             foreach (var input in inputs)
             {
-                if (input.Key.StartsWith("__")) { fields[input.Key] = input.Value; continue; }
+                if (input.Key.StartsWith("__") && !input.Key.Contains("$")) { fields[input.Key] = input.Value; continue; }
                 string name = Regex.Matches(Html, "name=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value)
                     .First(n => n.EndsWith(input.Key));
                 fields[name] = input.Value;
             }
             if (eventTarget != null)
-                fields["__EVENTTARGET"] = Regex.Matches(Html, "name=\"([^\"]*)\"|__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>()
-                    .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).First(n => n.EndsWith(eventTarget));
+                fields["__EVENTTARGET"] = Regex.Matches(Html, "ctl00\\$[A-Za-z0-9_$]+").Cast<Match>()
+                    .Select(m => m.Value).First(n => n.EndsWith(eventTarget));
             string action = WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<form[^>]*>").Value, "action"));
             var target = new Uri(Location, action);
             return Read(_client.PostAsync(target, new FormUrlEncodedContent(fields)).Result);

@@ -5,5 +5,5 @@
 <asp:RequiredFieldValidator runat="server" ID="RequiredFieldValidator1" ControlToValidate="TextBox1" Display="Static" Enabled="false" />
 <asp:CompareValidator runat="server" ID="CompareValidator1" ControlToValidate="TextBox1" Display="Static" Operator="DataTypeCheck" Type="Integer" />
 <asp:RegularExpressionValidator runat="server" ID="RegularExpressionValidator1" ControlToValidate="TextBox1" Display="Static" Enabled="false" />
-<asp:RangeValidator runat="server" ID="RangeValidator1" ControlToValidate="TextBox1" Type="Integer" Enabled="false" Display="Static" />
+<asp:RangeValidator runat="server" ID="RangeValidator1" ControlToValidate="TextBox1" Type="Integer" MinimumValue="-2147483648" MaximumValue="2147483647" Enabled="false" Display="Static" />
 <dd:DynamicValidator runat="server" ID="DynamicValidator1" ControlToValidate="TextBox1" Display="Static" />

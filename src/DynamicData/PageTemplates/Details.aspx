@@ -8,7 +8,7 @@
                 <dd:DynamicEntity runat="server" />
             </table>
             <dd:DynamicHyperLink runat="server" Action="Edit" Text="Edit" />
-            <asp:LinkButton runat="server" CommandName="Delete" Text="Delete" OnClientClick='return confirm("Are you sure you want to delete this item?");' />
+            <asp:LinkButton runat="server" ID="DeleteButton" CommandName="Delete" Text="Delete" OnClientClick='return confirm("Are you sure you want to delete this item?");' />
         </ItemTemplate>
         <EmptyDataTemplate>There is no such item.</EmptyDataTemplate>
     </asp:FormView>

@@ -10,8 +10,8 @@
             <table class="DDDetailsTable">
                 <dd:DynamicEntity runat="server" Mode="Edit" />
             </table>
-            <asp:LinkButton runat="server" CommandName="Update" Text="Update" CssClass="update-link" />
-            <asp:LinkButton runat="server" CommandName="Cancel" Text="Cancel" CausesValidation="false" />
+            <asp:LinkButton runat="server" ID="UpdateButton" CommandName="Update" Text="Update" CssClass="update-link" />
+            <asp:LinkButton runat="server" ID="CancelButton" CommandName="Cancel" Text="Cancel" CausesValidation="false" />
         </EditItemTemplate>
         <EmptyDataTemplate>There is no such item.</EmptyDataTemplate>
     </asp:FormView>

@@ -12,8 +12,8 @@
                     <table class="DDDetailsTable">
                         <dd:DynamicEntity runat="server" Mode="Insert" />
                     </table>
-                    <asp:LinkButton runat="server" CommandName="Insert" Text="Insert" CssClass="insert-link" />
-                    <asp:LinkButton runat="server" CommandName="Cancel" Text="Cancel" CausesValidation="false" />
+                    <asp:LinkButton runat="server" ID="InsertButton" CommandName="Insert" Text="Insert" CssClass="insert-link" />
+                    <asp:LinkButton runat="server" ID="CancelButton" CommandName="Cancel" Text="Cancel" CausesValidation="false" />
                 </InsertItemTemplate>
             </asp:FormView>
             <ef:EntityDataSource ID="DetailsDataSource" runat="server" EnableInsert="true" />

@@ -20,7 +20,7 @@
                     <asp:TemplateField>
                         <ItemTemplate>
                             <dd:DynamicHyperLink runat="server" Action="Edit" Text="Edit" CssClass="edit-link" />
-                            <asp:LinkButton runat="server" CommandName="Delete" Text="Delete" CssClass="delete-link"
+                            <asp:LinkButton runat="server" ID="DeleteButton" CommandName="Delete" Text="Delete" CssClass="delete-link"
                                 OnClientClick='return confirm("Are you sure you want to delete this item?");' />
                             <dd:DynamicHyperLink runat="server" Text="Details" CssClass="details-link" />
                         </ItemTemplate>

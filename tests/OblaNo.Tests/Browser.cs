@@ -27,7 +27,7 @@ namespace OblaNo.Tests
         }
 
         /// <summary>Posts the current page back; inputs are named by the end of their names (e.g. "Login1$UserName").</summary>
-        public string Post(IDictionary<string, string> inputs, string eventTarget = null)
+        public string Post(IDictionary<string, string> inputs, string eventTarget = null, IDictionary<string, Tuple<string, byte[]>> files = null)
         {
             var fields = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
@@ -44,7 +44,17 @@ namespace OblaNo.Tests
                     .Select(m => m.Value).First(n => n.EndsWith(eventTarget));
             string action = WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<form[^>]*>").Value, "action"));
             var target = new Uri(Location, action);
-            return Read(_client.PostAsync(target, new FormUrlEncodedContent(fields)).Result);
+            if (files == null)
+                return Read(_client.PostAsync(target, new FormUrlEncodedContent(fields)).Result);
+            var content = new MultipartFormDataContent();
+            foreach (var field in fields)
+                content.Add(new StringContent(field.Value), field.Key);
+            foreach (var file in files)
+            {
+                string name = Regex.Matches(Html, "name=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value).First(n => n.EndsWith(file.Key));
+                content.Add(new ByteArrayContent(file.Value.Item2), name, file.Value.Item1);
+            }
+            return Read(_client.PostAsync(target, content).Result);
         }
 
         public string SignIn(string user, string password)

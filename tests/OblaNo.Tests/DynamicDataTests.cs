@@ -82,3 +82,57 @@ namespace OblaNo.Tests
         }
     }
 }
+
+namespace OblaNo.Tests
+{
+    public class DynamicDataImageAndHideableTests
+    {
+        private static byte[] Png(int width, int height)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(width, height))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        [Fact]
+        public void AResourceTypesImageIsStoredAndServedScaled()
+        {
+            using (var browser = new Browser())
+            {
+                browser.Get("/ResourceTypes/Edit.aspx?id=3");
+                browser.Post(new Dictionary<string, string>(), "UpdateButton",
+                    new Dictionary<string, Tuple<string, byte[]>> { { "FileUploadEdit", Tuple.Create("guide.png", Png(400, 200)) } });
+                Assert.EndsWith("/ResourceTypes/List.aspx", browser.Location.AbsolutePath);
+                string page = browser.Get("/ResourceTypes/Details.aspx?id=3");
+                string src = System.Net.WebUtility.HtmlDecode(Regex.Match(page, "src=\"([^\"]*ImageHandler.ashx[^\"]*)\"").Groups[1].Value);
+                Assert.Contains("width=50&height=50", src);
+                using (var client = Site.Client())
+                using (var image = System.Drawing.Image.FromStream(client.GetStreamAsync(new Uri(browser.Location, src)).Result))
+                {
+                    Assert.Equal(50, image.Width);
+                    Assert.Equal(25, image.Height);
+                }
+            }
+        }
+
+        [Fact]
+        public void AHideablePhoneShowsOnlyWhileItsMakePublicBoxIsTicked()
+        {
+            using (var browser = new Browser())
+            {
+                browser.Get("/UserProfiles/Edit.aspx?id=1");
+                Assert.Contains("Make Public", browser.Html);
+                browser.Post(new Dictionary<string, string> { { "__Phone$TextBox1", "+261 20 22 123" } }, "UpdateButton");
+                Assert.DoesNotContain("+261 20 22 123", browser.Get("/UserProfiles/Details.aspx?id=1"));
+                Assert.Equal(0L, Convert.ToInt64(Site.Scalar("SELECT PhonePublic FROM userprofiles WHERE id = 1")));
+
+                browser.Get("/UserProfiles/Edit.aspx?id=1");
+                browser.Post(new Dictionary<string, string> { { "__Phone$TextBox1", "+261 20 22 123" }, { "__Phone$CheckBox1", "on" } }, "UpdateButton");
+                Assert.Contains("+261 20 22 123", browser.Get("/UserProfiles/Details.aspx?id=1"));
+            }
+        }
+    }
+}

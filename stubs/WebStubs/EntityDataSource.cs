@@ -33,7 +33,18 @@ namespace System.Web.UI.WebControls
         public string EntityTypeFilter { get; set; }
         public string Include { get; set; }
         public string Where { get; set; }
-        public string OrderBy { get; set; }
+        private string _orderBy;
+
+        /// <summary>Setting it, even to the same value, has the data-bound controls read again.</summary>
+        public string OrderBy
+        {
+            get { return _orderBy; }
+            set
+            {
+                _orderBy = value;
+                RaiseDataSourceChangedEvent(EventArgs.Empty);
+            }
+        }
         public bool AutoGenerateWhereClause { get; set; }
         public bool AutoGenerateOrderByClause { get; set; }
         public bool EnableInsert { get; set; }

@@ -1,9 +1,10 @@
 #!/usr/bin/env python3
 # Stand-in for the outside servers the site calls, on 127.0.0.1 (port from argv, default 8081):
 # the taxon service (hierarchies, taxon nodes and taxa of a small tree of its own; taxon names), and the Drupal site's
-# sign-in services (users of its own; login, logout, token validation and account info).
+# sign-in services (users of its own; login, logout, token validation and account info), and NCBI eUtils' SOAP
+# services (eSearch, eSpell and eFetch taxonomy) over a small taxonomy of its own.
 # Not the real services: a plain replacement that answers what the site sends and reads.
-import base64, re, hashlib, json, secrets, subprocess, sys
+import base64, difflib, re, hashlib, json, secrets, subprocess, sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, unquote, parse_qs
 from xml.sax.saxutils import quoteattr, escape
@@ -38,6 +39,45 @@ def taxon_names(name, per_page):
     found = [n for n in NAMES if (n.lower().startswith(name[:-1].lower()) if name.endswith('%') else n.lower() == name.lower())]
     return ('<taxa count="%d">%s</taxa>'
             % (len(found), ''.join('<taxon><name>%s</name></taxon>' % escape(n) for n in found[:per_page])))
+
+
+# NCBI taxonomy: id -> (scientific name, rank)
+NCBI_TAXA = {'7542': ('Diplopoda', 'class'), '29997': ('Diplura', 'order'), '7147': ('Diptera', 'order'),
+             '7041': ('Coleoptera', 'order'), '36668': ('Formicidae', 'family'), '50557': ('Insecta', 'class')}
+EUTILS = 'http://www.ncbi.nlm.nih.gov/soap/eutils/'
+
+
+def soap(body):
+    return ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/">'
+            '<soap:Body>%s</soap:Body></soap:Envelope>' % body)
+
+
+def soap_field(xml, name):
+    m = re.search(r'<(?:\w+:)?%s[^>]*>([^<]*)<' % name, xml)
+    return m.group(1) if m else ''
+
+
+def eutils(action, xml):
+    """SOAP answer to an eSearch, eSpell or eFetch taxonomy request."""
+    if action == 'esearch':
+        # A known name finds itself and the taxa whose names begin as it does; anything else finds nothing.
+        term = soap_field(xml, 'term').lower()
+        known = any(n.lower() == term for n, r in NCBI_TAXA.values())
+        ids = [i for i, (n, r) in NCBI_TAXA.items() if known and n.lower()[:4] == term[:4]]
+        return soap('<eSearchResult xmlns="%sesearch"><Count>%d</Count><IdList>%s</IdList></eSearchResult>'
+                    % (EUTILS, len(ids), ''.join('<Id>%s</Id>' % i for i in ids)))
+    if action == 'espell':
+        term = soap_field(xml, 'term')
+        close = difflib.get_close_matches(term.lower(), [n.lower() for n, r in NCBI_TAXA.values()], 1, 0.6)
+        corrected = next((n for n, r in NCBI_TAXA.values() if close and n.lower() == close[0]), '')
+        return soap('<eSpellResult xmlns="%sespell"><Query>%s</Query><CorrectedQuery>%s</CorrectedQuery></eSpellResult>'
+                    % (EUTILS, escape(term), escape(corrected)))
+    if action == 'efetch':
+        ids = [i.strip() for i in soap_field(xml, 'id').split(',') if i.strip() in NCBI_TAXA]
+        return soap('<eFetchResult xmlns="%sefetch_taxonomy"><TaxaSet>%s</TaxaSet></eFetchResult>'
+                    % (EUTILS, ''.join('<Taxon><TaxId>%s</TaxId><ScientificName>%s</ScientificName><Rank>%s</Rank></Taxon>'
+                                       % (i, escape(NCBI_TAXA[i][0]), NCBI_TAXA[i][1]) for i in ids)))
+    return None
 
 
 def lsid(taxon_id):
@@ -160,6 +200,10 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(status, '<?xml version="1.0" encoding="UTF-8"?>' + xml)
 
     def do_POST(self):
+        if urlsplit(self.path).path.startswith('/eutils/'):
+            body = self.rfile.read(int(self.headers.get('Content-Length') or 0)).decode('utf-8')
+            answer = eutils((self.headers.get('SOAPAction') or '').strip('"'), body)
+            return self.reply(200 if answer else 500, answer or soap('<soap:Fault/>'), 'text/xml')
         self.drupal()
 
     def do_GET(self):

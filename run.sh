@@ -33,6 +33,9 @@ mariadb --no-defaults -S "$run/db.sock" -uroot oblano < "$top/db/seed.sql"
 python3 "$top/stubs/services/services.py" "$SERVICES_PORT" >"$run/services.log" 2>&1 &
 echo $! > "$run/services.pid"
 
+# The folder that KeyUpload stores key files in (baseKeyFileUploadDir), emptied with the database.
+rm -rf "$top/src/KeyStore"; mkdir -p "$top/src/KeyStore"
+
 # Build and serve.
 dotnet build "$top/OblaNo.slnx" -nologo -v q >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }
 export MONO_IOMAP=all

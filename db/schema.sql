@@ -41,7 +41,7 @@ CREATE TABLE `keystore` (
   `RightsId` BIGINT,
   `Tags` VARCHAR(255),
   `UserProfileId` INT,
-  `VocabularyId` BIGINT NOT NULL,
+  `VocabularyId` BIGINT,
   `ResourceTypeId` BIGINT,
   `AccessibilityId` BIGINT,
   `LanguageId` BIGINT,

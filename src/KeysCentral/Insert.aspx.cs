@@ -62,11 +62,13 @@ namespace OblaNo.KeysCentral
         /// </remarks>
         protected void DetailsView1_ItemInserted(object sender, DetailsViewInsertedEventArgs e)
         {
-            // If the insert succeeded, return to the previous page
+            // If the insert and the key file upload succeeded, return to the previous page
             // (which passed in +er= parameters in the querystring to populate the foreign key value)
             if ((e.Exception == null) || (e.ExceptionHandled))
             {
-                Response.Redirect(table.ListActionPath);
+                // A refused key file leaves its message on this page.
+                if (ErrorMessagesLBL.Text.Length == 0)
+                    Response.Redirect(table.ListActionPath);
             }
             else
             {

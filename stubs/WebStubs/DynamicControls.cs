@@ -249,7 +249,7 @@ namespace System.Web.DynamicData
                 return;
             DataBoundControlMode mode = (rowState & DataControlRowState.Insert) != 0 ? DataBoundControlMode.Insert
                 : (rowState & DataControlRowState.Edit) != 0 ? DataBoundControlMode.Edit : DataBoundControlMode.ReadOnly;
-            cell.Controls.Add(new DynamicControl { DataField = DataField, Mode = mode, UIHint = UIHint, ID = "__" + DataField });
+            cell.Controls.Add(new DynamicControl { DataField = DataField, Mode = mode, UIHint = UIHint, ID = "__" + DataField + "Control" });
         }
 
         public override void ExtractValuesFromCell(IOrderedDictionary dictionary, DataControlFieldCell cell, DataControlRowState rowState, bool includeReadOnly)

@@ -182,17 +182,15 @@ namespace System.Web.UI.WebControls
                 int dot = name.IndexOf('.');
                 if (dot > 0)
                 {
-                    PropertyInfo reference = entity.GetType().GetProperty(name.Substring(0, dot) + "Reference");
-                    var related = (EntityReference)reference.GetValue(entity, null);
                     if (value.Value == null || value.Value as string == "")
                     {
                         PropertyInfo navigation = entity.GetType().GetProperty(name.Substring(0, dot));
                         navigation.SetValue(entity, null, null);
                         continue;
                     }
-                    var end = (System.Data.Entity.Core.Metadata.Edm.AssociationEndMember)typeof(RelatedEnd).GetProperty("ToEndMember", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(related, null);
+                    Type target = entity.GetType().GetProperty(name.Substring(0, dot)).PropertyType;
                     var set = context.MetadataWorkspace.GetEntityContainer(context.DefaultContainerName, System.Data.Entity.Core.Metadata.Edm.DataSpace.CSpace)
-                        .BaseEntitySets.OfType<System.Data.Entity.Core.Metadata.Edm.EntitySet>().First(s => s.ElementType.Name == end.GetEntityType().Name);
+                        .BaseEntitySets.OfType<System.Data.Entity.Core.Metadata.Edm.EntitySet>().First(s => s.ElementType.Name == target.Name);
                     string keyName = name.Substring(dot + 1);
                     Type keyType = set.ElementType.KeyMembers[keyName].TypeUsage.EdmType.Name == "Int32" ? typeof(int) : typeof(long);
                     var key = new EntityKey(context.DefaultContainerName + "." + set.Name, keyName, Convert.ChangeType(value.Value, keyType, CultureInfo.InvariantCulture));

@@ -271,7 +271,12 @@ namespace System.Web.DynamicData
 
         public bool IsRequired
         {
-            get { return Attributes.OfType<RequiredAttribute>().Any() || (!IsNullable && !(this is MetaForeignKeyColumn) && !(this is MetaChildrenColumn) && ColumnType == typeof(string)); }
+            get
+            {
+                var foreignKey = this as MetaForeignKeyColumn;
+                return Attributes.OfType<RequiredAttribute>().Any() || (foreignKey != null ? foreignKey.IsRequiredEnd
+                    : !IsNullable && !(this is MetaChildrenColumn) && ColumnType == typeof(string));
+            }
         }
 
         public bool IsReadOnly { get { return Attributes.OfType<ReadOnlyAttribute>().Any(a => a.IsReadOnly) || IsGenerated; } }
@@ -359,7 +364,6 @@ namespace System.Web.DynamicData
 
         public MetaTable ParentTable { get; private set; }
         internal bool IsRequiredEnd { get; private set; }
-        public new bool IsRequired { get { return base.IsRequired || IsRequiredEnd; } }
 
         /// <summary>The names under which this column's key values travel: navigation.key, as "regiontype.id".</summary>
         public IList<string> ForeignKeyNames

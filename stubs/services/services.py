@@ -182,6 +182,41 @@ def drupal(method, q, body, cookies, query):
     return 404, '<result>Not found</result>'
 
 
+LICENCES = [('http://creativecommons.org/licenses/by/3.0/', 'Creative Commons Attribution 3.0'),
+            ('http://creativecommons.org/licenses/by-nc/3.0/', 'Creative Commons Attribution-NonCommercial 3.0'),
+            ('http://creativecommons.org/licenses/by-sa/3.0/', 'Creative Commons Attribution-ShareAlike 3.0')]
+CHOOSER = """// Stand-in for the Creative Commons licence chooser: a list of licences in each .cc-widget element,
+// and the chooser's result fields cc_js_result_uri, cc_js_result_img and cc_js_result_name.
+(function () {
+  var licences = %s;
+  function field(container, name) {
+    var input = document.createElement('input');
+    input.type = 'hidden'; input.name = name; input.id = name;
+    container.appendChild(input);
+    return input;
+  }
+  function setUp() {
+    Array.prototype.forEach.call(document.querySelectorAll('.cc-widget'), function (container) {
+      if (container.ccReady) return;
+      container.ccReady = true;
+      var select = document.createElement('select');
+      select.add(new Option('(choose a licence)', ''));
+      licences.forEach(function (l) { select.add(new Option(l[1], l[0])); });
+      container.appendChild(select);
+      var uri = field(container, 'cc_js_result_uri'), img = field(container, 'cc_js_result_img'), name = field(container, 'cc_js_result_name');
+      select.addEventListener('change', function () {
+        var l = licences[select.selectedIndex - 1];
+        uri.value = l ? l[0] : '';
+        name.value = l ? l[1] : '';
+        img.value = l ? l[0].replace('creativecommons.org/licenses/', 'i.creativecommons.org/l/') + '88x31.png' : '';
+      });
+    });
+  }
+  if (document.readyState === 'loading') document.addEventListener('DOMContentLoaded', setUp); else setUp();
+})();
+""" % json.dumps(LICENCES)
+
+
 class Handler(BaseHTTPRequestHandler):
     def reply(self, status, body, content_type='application/xml'):
         data = body.encode('utf-8')
@@ -209,6 +244,8 @@ class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         if urlsplit(self.path).path == '/':
             return self.drupal()
+        if urlsplit(self.path).path == '/cc/chooser.js':
+            return self.reply(200, CHOOSER, 'text/javascript')
         url = urlsplit(self.path)
         parts = [unquote(p) for p in url.path.split('/') if p]
         if len(parts) == 3 and parts[:2] == ['taxon', 'name']:

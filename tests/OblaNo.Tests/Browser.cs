@@ -12,7 +12,7 @@ namespace OblaNo.Tests
     {
         public readonly CookieContainer Cookies = new CookieContainer();
         private readonly HttpClient _client;
-        public string Html { get; private set; }
+        public string Html { get; set; }
         public Uri Location { get; private set; }
 
         public Browser()

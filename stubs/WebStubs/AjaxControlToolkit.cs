@@ -80,7 +80,6 @@ namespace AjaxControlToolkit
         public string CollapseControlID { get; set; }
         public string ExpandControlID { get; set; }
         public bool Collapsed { get; set; }
-        public bool ClientState { get; set; }
         protected override string Behavior { get { return "collapsiblePanel"; } }
 
         protected override object Options

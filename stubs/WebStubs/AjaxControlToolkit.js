@@ -44,15 +44,11 @@ var AjaxControlToolkit = {
         var panel = document.getElementById(id);
         if (!panel) return;
         panel.style.display = o.collapsed ? 'none' : '';
-        function bind(controlId, collapse) {
+        function bind(controlId, display) {
             var control = controlId && document.getElementById(controlId);
-            if (!control) return;
-            control.addEventListener('click', function (e) {
-                e.preventDefault();
-                panel.style.display = collapse ? 'none' : (o.expand === o.collapse && panel.style.display === '' ? 'none' : '');
-            });
+            if (control) control.addEventListener('click', function (e) { e.preventDefault(); panel.style.display = display; });
         }
-        bind(o.expand, false);
-        if (o.collapse !== o.expand) bind(o.collapse, true);
+        bind(o.expand, '');
+        bind(o.collapse, 'none');
     }
 };

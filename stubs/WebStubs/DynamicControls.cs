@@ -139,8 +139,6 @@ namespace System.Web.DynamicData
         public string DataField { get; set; }
         public DataBoundControlMode Mode { get; set; }
         public string UIHint { get; set; }
-        public string ValidationGroup { get; set; }
-        public string CssClass { get; set; }
         public Control FieldTemplate { get; private set; }
         public MetaColumn Column { get; private set; }
 
@@ -219,7 +217,6 @@ namespace System.Web.DynamicData
     {
         public string DataField { get; set; }
         public string UIHint { get; set; }
-        public string ValidationGroup { get; set; }
 
         private MetaColumn FindColumn()
         {
@@ -268,7 +265,6 @@ namespace System.Web.DynamicData
     public class DynamicValidator : BaseValidator
     {
         public MetaColumn Column { get; set; }
-        public string ColumnName { get { return Column == null ? null : Column.Name; } }
 
         protected override bool ControlPropertiesValid()
         {
@@ -300,17 +296,16 @@ namespace System.Web.DynamicData
         }
     }
 
-    /// <summary>A link to a table's action page: to the row of its container, or to the table given.</summary>
+    /// <summary>A link to the table's action page: for the row of its container, or for the table.</summary>
     public class DynamicHyperLink : HyperLink
     {
         public string Action { get; set; }
-        public string TableName { get; set; }
 
         protected override void OnDataBinding(EventArgs e)
         {
             base.OnDataBinding(e);
             object row = DynamicDataExtensions.FindDataItem(this);
-            MetaTable table = TableName != null ? MetaModel.Default.GetTable(TableName) : DynamicDataExtensions.FindMetaTable(this);
+            MetaTable table = DynamicDataExtensions.FindMetaTable(this);
             if (table != null && row != null && table.EntityType.IsInstanceOfType(row))
             {
                 NavigateUrl = table.GetActionPath(Action ?? PageAction.Details, row);
@@ -323,7 +318,7 @@ namespace System.Web.DynamicData
             base.OnPreRender(e);
             if (String.IsNullOrEmpty(NavigateUrl))
             {
-                MetaTable table = TableName != null ? MetaModel.Default.GetTable(TableName) : DynamicDataExtensions.FindMetaTable(this);
+                MetaTable table = DynamicDataExtensions.FindMetaTable(this);
                 if (table != null) NavigateUrl = table.GetActionPath(Action ?? PageAction.List);
             }
         }
@@ -332,6 +327,5 @@ namespace System.Web.DynamicData
     /// <summary>Ties the page's data controls to the request's table.</summary>
     public class DynamicDataManager : Control
     {
-        public bool AutoLoadForeignKeys { get; set; }
     }
 }

@@ -83,23 +83,10 @@ namespace System.Web.DynamicData
             }
         }
 
-        public MetaTable GetTable(string name)
-        {
-            MetaTable table;
-            if (!TryGetTable(name, out table))
-                throw new ArgumentException("No table named '" + name + "' in the model.");
-            return table;
-        }
-
         public bool TryGetTable(string name, out MetaTable table)
         {
             table = Tables.FirstOrDefault(t => String.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
             return table != null;
-        }
-
-        public MetaTable GetTable(Type entityType)
-        {
-            return Tables.First(t => t.EntityType == entityType);
         }
 
         internal string TemplatePath(string folder, string name)

@@ -26,8 +26,6 @@ namespace System.Web.UI.WebControls
         private readonly ParameterCollection _whereParameters = new ParameterCollection();
         private EntityDataSourceView _view;
 
-        public string ConnectionString { get; set; }
-        public string DefaultContainerName { get; set; }
         public string ContextTypeName { get; set; }
         public string EntitySetName { get; set; }
         public string EntityTypeFilter { get; set; }
@@ -45,12 +43,9 @@ namespace System.Web.UI.WebControls
                 RaiseDataSourceChangedEvent(EventArgs.Empty);
             }
         }
-        public bool AutoGenerateWhereClause { get; set; }
-        public bool AutoGenerateOrderByClause { get; set; }
         public bool EnableInsert { get; set; }
         public bool EnableUpdate { get; set; }
         public bool EnableDelete { get; set; }
-        public bool EnableFlattening { get; set; }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ParameterCollection WhereParameters { get { return _whereParameters; } }
@@ -114,10 +109,6 @@ namespace System.Web.UI.WebControls
                     .Select(v => new ObjectParameter((string)v.Key, v.Value ?? "")).ToArray();
                 query = Call(query, "Where", Where, parameters);
             }
-            if (AutoGenerateWhereClause)
-                foreach (DictionaryEntry value in values)
-                    if (value.Value != null)
-                        query = Call(query, "Where", "it.[" + value.Key + "] = @" + value.Key, new[] { new ObjectParameter((string)value.Key, value.Value) });
             if (!String.IsNullOrEmpty(OrderBy))
                 query = Call(query, "OrderBy", OrderBy.StartsWith("it.") ? OrderBy : "it." + OrderBy, new ObjectParameter[0]);
             IQueryable result = (IQueryable)query;

@@ -174,14 +174,6 @@ namespace System.Web.DynamicData
             return GetActionPath(action, values);
         }
 
-        public string GetActionPath(string action, IList<object> primaryKeyValues)
-        {
-            var values = new RouteValueDictionary();
-            for (int i = 0; i < PrimaryKeyColumns.Count && i < primaryKeyValues.Count; i++)
-                values[PrimaryKeyColumns[i].Name] = primaryKeyValues[i];
-            return GetActionPath(action, values);
-        }
-
         /// <summary>"/{table}/{action}.aspx", with the given values in the query string.</summary>
         public string GetActionPath(string action, RouteValueDictionary routeValues)
         {
@@ -233,9 +225,6 @@ namespace System.Web.DynamicData
                 Facet maxLength;
                 if (edm.TypeUsage.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int)
                     MaxLength = (int)maxLength.Value;
-                IsPrimaryKey = table.EntityType.GetProperty(name).GetCustomAttributes(typeof(System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute), false)
-                    .Cast<System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute>().Any(a => a.EntityKeyProperty);
-                Facet generated;
                 IsGenerated = edm.MetadataProperties.Any(p => p.Name.EndsWith("StoreGeneratedPattern") && Convert.ToString(p.Value) != "None");
             }
         }
@@ -245,12 +234,10 @@ namespace System.Web.DynamicData
         public Type ColumnType { get; protected set; }
         public AttributeCollection Attributes { get; private set; }
         public bool IsNullable { get; private set; }
-        public bool IsPrimaryKey { get; private set; }
         public bool IsGenerated { get; private set; }
         public int MaxLength { get; private set; }
         public bool IsLongString { get { return ColumnType == typeof(string) && (MaxLength == 0 || MaxLength > 255); } }
         public virtual ColumnProvider Provider { get { return new ColumnProvider(); } }
-        public string SortExpression { get { return Name; } }
         public bool ConvertEmptyStringToNull { get { return true; } }
 
         private DisplayAttribute Display { get { return Attributes.OfType<DisplayAttribute>().LastOrDefault(); } }

@@ -28,18 +28,6 @@ namespace System.Web.DynamicData
         public MetaForeignKeyColumn ForeignKeyColumn { get { return Column as MetaForeignKeyColumn; } }
         public MetaChildrenColumn ChildrenColumn { get { return Column as MetaChildrenColumn; } }
 
-        public ContainerType ContainerType
-        {
-            get { return DynamicDataExtensions.FindDataItem(this) != null && NamingContainerOf<GridViewRow>() != null ? ContainerType.List : ContainerType.Item; }
-        }
-
-        private T NamingContainerOf<T>() where T : Control
-        {
-            for (Control c = Parent; c != null; c = c.Parent)
-                if (c is T) return (T)c;
-            return null;
-        }
-
         /// <summary>The row being shown; null while inserting.</summary>
         public object Row
         {

@@ -591,6 +591,7 @@ namespace OblaNo
 				string cookieValue = HttpContext.Current.Request.Cookies[sessionName].Value;
 				request.Headers.Add(HttpRequestHeader.Cookie, sessionName + "=" + cookieValue);
 				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+				response.Close();
 				//remove the session cookie from the request
 				HttpContext.Current.Request.Cookies.Remove(sessionName);
 			}

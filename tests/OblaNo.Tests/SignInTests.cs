@@ -60,6 +60,20 @@ namespace OblaNo.Tests
         }
 
         [Fact]
+        public void RepeatedSignInsAndSignOutsEachAnswerAndReachTheDrupalSite()
+        {
+            using (var browser = new Browser())
+                for (int round = 0; round < 3; round++)
+                {
+                    browser.SignIn("alice", "alice-pw");
+                    Assert.Contains("You are signed in as", browser.Get("/Members/Login.aspx"));
+                    int logouts = Service("?q=stub/logouts").Split(new[] { "<sessid>" }, StringSplitOptions.None).Length;
+                    browser.Get("/Members/Logout.aspx");
+                    Assert.Equal(logouts + 1, Service("?q=stub/logouts").Split(new[] { "<sessid>" }, StringSplitOptions.None).Length);
+                }
+        }
+
+        [Fact]
         public void TokenSignInFromDrupal()
         {
             string token = System.Text.RegularExpressions.Regex.Match(Service("?q=stub/token&name=alice"), "<token>(.*)</token>").Groups[1].Value;

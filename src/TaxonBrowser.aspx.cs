@@ -164,6 +164,13 @@ namespace OblaNo
                         TaxonListView1.DataBind();
                     }
                 }
+
+                if (requestType.Equals(REQUEST_TAXON))
+                {
+                    // Bind the taxon details to the corresponding List View control
+                    TaxonListView1.DataSource = GetTaxonList(serviceResponse);
+                    TaxonListView1.DataBind();
+                }
             }
         }
 

@@ -27,6 +27,17 @@ namespace OblaNo.Tests
         }
 
         [Fact]
+        public void TaxonLinkOfANodeShowsThatTaxonsDetails()
+        {
+            string node = Site.Get("/TaxonBrowser.aspx?t=taxon_node&u=urn:identifylife.org:node:2");
+            string link = System.Text.RegularExpressions.Regex.Match(node, "class=\"taxon\" href=\"([^\"]*)\"").Groups[1].Value;
+            string page = Site.Get("/" + System.Net.WebUtility.HtmlDecode(link).TrimStart('/'));
+            Assert.Contains("<td class=\"name\">Arthropoda</td>", page);
+            Assert.Contains("<td class=\"rank\">phylum</td>", page);
+            Assert.Contains("<td class=\"lsid\">urn:lsid:catalogueoflife.org:taxon:2</td>", page);
+        }
+
+        [Fact]
         public void UnknownRequestTypeIsReported()
         {
             Assert.Contains("ERROR: Unknown request type &#39;bogus&#39;", Site.Get("/TaxonBrowser.aspx?t=bogus"));

@@ -67,9 +67,10 @@ namespace OblaNo.Tests
                 {
                     browser.SignIn("alice", "alice-pw");
                     Assert.Contains("You are signed in as", browser.Get("/Members/Login.aspx"));
-                    int logouts = Service("?q=stub/logouts").Split(new[] { "<sessid>" }, StringSplitOptions.None).Length;
+                    Func<int> logouts = () => System.Text.RegularExpressions.Regex.Matches(Service("?q=stub/logouts"), "<sessid>").Count;
+                    int before = logouts();
                     browser.Get("/Members/Logout.aspx");
-                    Assert.Equal(logouts + 1, Service("?q=stub/logouts").Split(new[] { "<sessid>" }, StringSplitOptions.None).Length);
+                    Assert.Equal(before + 1, logouts());
                 }
         }
 

@@ -67,8 +67,10 @@ namespace OblaNo
                     //Create a resized image
                     System.Drawing.Image resizedImage = uploadedImage.GetThumbnailImage(width, height, null, IntPtr.Zero);
 
-                    //Save a resized version of the image
-                    resizedImage.Save(correctlySizedImage, resizedImage.RawFormat);
+                    //Save a resized version of the image (a thumbnail has no format of its own to save in)
+                    resizedImage.Save(correctlySizedImage, System.Drawing.Imaging.ImageFormat.Png);
+                    resizedImage.Dispose();
+                    uploadedImage.Dispose();
                 }
                 catch
                 {
@@ -177,9 +179,9 @@ namespace OblaNo
             {
                 dictionary[Column.Name] = correctlySizedImage.ToArray();
             }
-            else
+            else if (Mode == DataBoundControlMode.Insert)
             {
-                //Set to null as there was no file uploaded
+                //Set to null as there was no file uploaded; an edit keeps the stored image
                 dictionary[Column.Name] = null;
             }
         }

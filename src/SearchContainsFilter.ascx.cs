@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Web.DynamicData;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -35,7 +36,11 @@ namespace OblaNo
             if (this.DefaultValues != null)
                 this.DefaultValues[this.Column.Name] = val;
 
-            return ApplyEqualityFilter(source, Column.Name, val);
+            // the rows whose column contains the text
+            var row = Expression.Parameter(source.ElementType, "row");
+            var contains = Expression.Call(Expression.Property(row, Column.Name), "Contains", null, Expression.Constant(val, typeof(string)));
+            return source.Provider.CreateQuery(Expression.Call(typeof(Queryable), "Where", new[] { source.ElementType },
+                source.Expression, Expression.Quote(Expression.Lambda(contains, row))));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace OblaNo
             }
             else
             {
-                Watermark1.ViewStateMode = ViewStateMode.Disabled;
+                Watermark1.Enabled = false;
             }
 
 

@@ -13,6 +13,11 @@ namespace OblaNo
 
         private string ProcessUrl(string url)
         {
+            if (String.IsNullOrEmpty(url))
+            {
+                return url;
+            }
+
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ||
                 url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {

@@ -44,7 +44,7 @@ namespace OblaNo
             else
             {
                 //Otherwise disable the watermark control and allow the user text to show
-                Watermark1.ViewStateMode = System.Web.UI.ViewStateMode.Disabled;
+                Watermark1.Enabled = false;
             }
 
             //Set Max Year

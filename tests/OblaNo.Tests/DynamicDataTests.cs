@@ -62,6 +62,7 @@ namespace OblaNo.Tests
             using (var browser = new Browser())
             {
                 browser.Get("/Languages/Insert.aspx");
+                Assert.DoesNotContain("AjaxControlToolkit.watermark(", browser.Html);
                 browser.Post(new Dictionary<string, string> { { "__Code$TextBox1", "de" }, { "__Description$TextBox1", "" }, { "__DisplayOrder$TextBox1", "4" } }, "InsertButton");
                 Assert.Contains("The Description field is required.", browser.Html);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM languages WHERE Code = 'de'"));
@@ -115,6 +116,9 @@ namespace OblaNo.Tests
                     Assert.Equal(50, image.Width);
                     Assert.Equal(25, image.Height);
                 }
+                browser.Get("/ResourceTypes/Edit.aspx?id=3");
+                browser.Post(new Dictionary<string, string>(), "UpdateButton");
+                Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM resourcetypes WHERE id = 3 AND Image IS NOT NULL"));
             }
         }
 

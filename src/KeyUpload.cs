@@ -49,9 +49,7 @@ namespace OblaNo
             if (fileUploadCtrl.HasFile)
             {
                 long maxFileSize;
-                // The size limit has no default here, so a missing setting throws even though a
-                // default constant exists.
-                if (!long.TryParse(GetFromWebConfig(TOKEN_MAX_KEYFILESIZE_MB, null), out maxFileSize))
+                if (!long.TryParse(GetFromWebConfig(TOKEN_MAX_KEYFILESIZE_MB, DEFAULT_MAX_KEYFILESIZE_MB), out maxFileSize))
                 {
                     throw new Exception("maxFileSize is missing from web.config");
                 }
@@ -64,9 +62,9 @@ namespace OblaNo
                         + maxFileSize + " and so cannot be uploaded");
                 }
 
-                // Substring(1) drops the leading dot; a file name with no extension gives an empty
-                // string and Substring throws.
-                string fileSuffix = Path.GetExtension(fileUploadCtrl.FileName).Substring(1);
+                // TrimStart drops the leading dot; a file name with no extension gives an empty
+                // suffix, which no valid type matches.
+                string fileSuffix = Path.GetExtension(fileUploadCtrl.FileName).TrimStart('.');
 
                 string validKeyFileUploadTypes = GetFromWebConfig(TOKEN_VALID_KEYFILE_UPLOAD_TYPES, DEFAULT_VALID_KEYFILE_UPLOAD_TYPES);
                 {
@@ -125,8 +123,8 @@ namespace OblaNo
             string resBasePath = GetResourceBasePath();
 
             int start = 0;
-            // the start index of http://
-            start += "http://".Length;
+            // the index after the scheme's :// (http:// or https://)
+            start += System.Web.HttpContext.Current.Request.Url.AbsoluteUri.IndexOf("://") + "://".Length;
             // the end index of https://localhost/      ->  localhost
             int end = System.Web.HttpContext.Current.Request.Url.AbsoluteUri.IndexOf('/', start);
 
@@ -179,7 +177,7 @@ namespace OblaNo
             else
             {
                 int maxKeyFilesPerDir;
-                if (!int.TryParse(GetFromWebConfig(TOKEN_MAX_KEYFILES_PERDIR, null), out maxKeyFilesPerDir))
+                if (!int.TryParse(GetFromWebConfig(TOKEN_MAX_KEYFILES_PERDIR, DEFAULT_MAX_KEYFILES_PERDIR), out maxKeyFilesPerDir))
                 {
                     throw new Exception("maxFilesPerDir is missing from web.config");
                 }

@@ -1204,7 +1204,7 @@ namespace OblaNo.Model
                 Description = "This email address will not be displayed on the IdentifyLife website",
                 Prompt = "Example: yourname@emailserver.com",
                 GroupName = "eMail")]
-            [global::System.ComponentModel.DataAnnotations.RegularExpression("^[_]*([a-z0-9]+(\\.|_*)?)+@([a-z][a-z0-9\\-]+(\\.|\\-*\\.))+[a-z]{2,6}$", ErrorMessage = "Must be a valid email address")]
+            [global::System.ComponentModel.DataAnnotations.RegularExpression("^[_]*[a-zA-Z0-9]+((\\.|_+)[a-zA-Z0-9]+)*(\\.|_+)?@([a-zA-Z][a-zA-Z0-9\\-]+\\.)+[a-zA-Z]{2,6}$", ErrorMessage = "Must be a valid email address")]
             [global::System.ComponentModel.DataAnnotations.UIHint("KeyContactHideable", null, "VisibilityColumn", "AllowEmailContact", "VisibilityColumnPrompt", " I allow users of this key to contact me with comments/feedback to this email address<br />", "DisplayWidth", WIDE_INPUT)]
             public object ContactEmail { get; set; }
 

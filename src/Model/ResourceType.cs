@@ -111,12 +111,14 @@ namespace OblaNo.Model
         public override string ToString()
         {
             //Count of all Records associated with this Resource Type
-            OblaNoEntities dc = new OblaNoEntities();
-            long count = (from c in dc.KeyStore
-                                  where c.resourcetype.id == this.id
-                                  select c).LongCount<KeyStore>();
+            using (OblaNoEntities dc = new OblaNoEntities())
+            {
+                long count = (from c in dc.KeyStore
+                                      where c.resourcetype.id == this.id
+                                      select c).LongCount<KeyStore>();
 
-            return Description + " (" + count + " keys)";
+                return Description + " (" + count + " keys)";
+            }
         }
 
         /// <summary>

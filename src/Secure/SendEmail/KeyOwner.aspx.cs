@@ -34,11 +34,13 @@ namespace OblaNo.Secure.SendEmail
                 int keyId;
                 if (int.TryParse(keyNumber, out keyId))
                 {
-                    var entity = new OblaNoEntities();
-                    var ks = entity.KeyStore.FirstOrDefault(k => k.id.Equals(keyId));
-                    if (ks != null) 
-                    { 
-                        emailToAddress = ks.ContactEmail ;
+                    using (var entity = new OblaNoEntities())
+                    {
+                        var ks = entity.KeyStore.FirstOrDefault(k => k.id.Equals(keyId));
+                        if (ks != null) 
+                        { 
+                            emailToAddress = ks.ContactEmail ;
+                        }
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Web;
 using System.Configuration.Provider;
@@ -12,10 +13,11 @@ namespace OblaNo
     public class DrupalRoleProvider : System.Web.Security.RoleProvider
     {
         public override string ApplicationName { get; set; }
-        public List<string> UserRoles { get; set; }
-        public string drupalSessionName { get; set; }
+        //Each signed-in user's roles, Drupal session cookie name and Drupal UUID, by user name
+        public ConcurrentDictionary<string, List<string>> UserRoles { get; set; }
+        public ConcurrentDictionary<string, string> drupalSessionName { get; set; }
         public string drupalUserProfileURL { get; set; }
-        public string drupalUserUUID { get; set; }
+        public ConcurrentDictionary<string, string> drupalUserUUID { get; set; }
 
         public override void Initialize(string name, NameValueCollection config)
         {
@@ -46,16 +48,20 @@ namespace OblaNo
                 ApplicationName = config["applicationName"];
             }
 
-            UserRoles = new List<string>();
+            UserRoles = new ConcurrentDictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+            drupalSessionName = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            drupalUserUUID = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         }
 
         private void CheckForDrupalLogout()
         {
             //IF the Drupal Session hasn't been set by a login from Drupal
             //THEN logout of Forms Authentication as well
-            if ((drupalSessionName == null) || (HttpContext.Current.Request.Cookies.Get(drupalSessionName) == null))
+            string userName = HttpContext.Current.User.Identity.Name, sessionName;
+            List<string> roles;
+            if (!drupalSessionName.TryGetValue(userName, out sessionName) || (HttpContext.Current.Request.Cookies.Get(sessionName) == null))
             {
-                UserRoles.Clear();
+                UserRoles.TryRemove(userName, out roles);
                 FormsAuthentication.SignOut();
             }
         }
@@ -70,7 +76,8 @@ namespace OblaNo
 
             CheckForDrupalLogout();
 
-            return UserRoles.Exists(r => r.Equals(roleName, StringComparison.CurrentCultureIgnoreCase));
+            List<string> roles;
+            return UserRoles.TryGetValue(userName, out roles) && roles.Exists(r => r.Equals(roleName, StringComparison.CurrentCultureIgnoreCase));
         }
 
         public override string[] GetRolesForUser(string userName)
@@ -80,7 +87,8 @@ namespace OblaNo
 
             CheckForDrupalLogout();
 
-            return ((DrupalRoleProvider)Roles.Provider).UserRoles.ToArray();
+            List<string> roles;
+            return ((DrupalRoleProvider)Roles.Provider).UserRoles.TryGetValue(userName, out roles) ? roles.ToArray() : new string[0];
         }
         #endregion
 

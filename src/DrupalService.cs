@@ -475,7 +475,7 @@ namespace OblaNo
 						drupalUid = responseObject.user.uid;
 					}
 				}
-				(Roles.Provider as DrupalRoleProvider).drupalSessionName = session_name;
+				(Roles.Provider as DrupalRoleProvider).drupalSessionName[username] = session_name;
 				HttpCookie cookie = HttpContext.Current.Request.Cookies.Get(session_name);
 				if (cookie == null)
 				{
@@ -520,14 +520,16 @@ namespace OblaNo
 						lbdDataContext.SaveChanges();
 					}
 				}
-				(Roles.Provider as DrupalRoleProvider).UserRoles.Clear();
-				(Roles.Provider as DrupalRoleProvider).UserRoles.AddRange(drupalRolesObj.item);
-				(Roles.Provider as DrupalRoleProvider).drupalUserUUID = drupalUserUUID;
+				(Roles.Provider as DrupalRoleProvider).UserRoles[username] = drupalRolesObj.item;
+				(Roles.Provider as DrupalRoleProvider).drupalUserUUID[username] = drupalUserUUID;
 				HttpContext.Current.Session["drupalUserProfileURL"] = compURL + drupalUserProfileURITmpl.Replace(drupalUidToken, drupalUid.ToString());
-				return (Roles.Provider as DrupalRoleProvider).UserRoles.Exists(r => r.Equals(authenticatedUserGroup, StringComparison.CurrentCultureIgnoreCase));
+				return (Roles.Provider as DrupalRoleProvider).UserRoles[username].Exists(r => r.Equals(authenticatedUserGroup, StringComparison.CurrentCultureIgnoreCase));
 			}
-			catch
+			catch (Exception ex)
 			{
+				//a failed sign-in leaves no sign-in behind, and its cause in the trace
+				FormsAuthentication.SignOut();
+				HttpContext.Current.Trace.Warn("DrupalService", "Login failed", ex);
 				return false;
 			}
 		}
@@ -546,8 +548,8 @@ namespace OblaNo
 		private const string TK_DRUPAL_TOKEN = "t";
 
 		private const int SHARED_KEY_SIZE = 24;
-		//key (24 bytes) + IV (8 bytes)
-		private const string SHARED_KEY_AND_IV = "SHARED-KEY-PLACEHOLDER-0IV-PLACE";
+		//the appSetting that holds the key shared with Drupal (24 bytes) + IV (8 bytes)
+		private const string TK_DRUPAL_SHARED_KEY_AND_IV = "drupalSharedKeyAndIV";
 
 		protected string DrupalDecrypt(string encodedDrupalToken)
 		{
@@ -560,9 +562,10 @@ namespace OblaNo
 			{
 				encodedDrupalToken += "=";
 			}
+			string sharedKeyAndIV = WebConfigurationManager.AppSettings[TK_DRUPAL_SHARED_KEY_AND_IV];
 			TripleDES tdes = TripleDES.Create();
-			tdes.Key = Encoding.ASCII.GetBytes(SHARED_KEY_AND_IV.Substring(0, SHARED_KEY_SIZE));
-			tdes.IV = Encoding.ASCII.GetBytes(SHARED_KEY_AND_IV.Substring(SHARED_KEY_SIZE));
+			tdes.Key = Encoding.ASCII.GetBytes(sharedKeyAndIV.Substring(0, SHARED_KEY_SIZE));
+			tdes.IV = Encoding.ASCII.GetBytes(sharedKeyAndIV.Substring(SHARED_KEY_SIZE));
 			tdes.Mode = CipherMode.CBC;
 			tdes.Padding = PaddingMode.None;
 			byte[] dataToDecrypt = Convert.FromBase64String(encodedDrupalToken);
@@ -584,7 +587,9 @@ namespace OblaNo
 			{
 				throw new Exception(drupalURLNotSetErrMsg);
 			}
-			string sessionName = (Roles.Provider as DrupalRoleProvider).drupalSessionName;
+			string userName = HttpContext.Current.User.Identity.Name, sessionName;
+			List<string> roles;
+			(Roles.Provider as DrupalRoleProvider).drupalSessionName.TryGetValue(userName, out sessionName);
 			if (sessionName != null && HttpContext.Current.Request.Cookies[sessionName] != null && HttpContext.Current.Request.Cookies[sessionName].Value != null)
 			{
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(compURL + drupalLogoutURI);
@@ -592,13 +597,14 @@ namespace OblaNo
 				request.Headers.Add(HttpRequestHeader.Cookie, sessionName + "=" + cookieValue);
 				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 				response.Close();
-				//remove the session cookie from the request
+				//remove the session cookie from the request and from the browser
 				HttpContext.Current.Request.Cookies.Remove(sessionName);
+				HttpContext.Current.Response.Cookies.Add(new HttpCookie(sessionName) { Expires = DateTime.Now.AddDays(-1), Domain = WebConfigurationManager.AppSettings[drupalCookieDomainToken] });
 			}
 			FormsAuthentication.SignOut();
 			HttpContext.Current.Session.Abandon();
-			(Roles.Provider as DrupalRoleProvider).UserRoles.Clear();
-			(Roles.Provider as DrupalRoleProvider).drupalSessionName = null;
+			(Roles.Provider as DrupalRoleProvider).UserRoles.TryRemove(userName, out roles);
+			(Roles.Provider as DrupalRoleProvider).drupalSessionName.TryRemove(userName, out sessionName);
 		}
 
 		/// <summary>

@@ -22,9 +22,10 @@ public class SolriZoAuthorizationModule: IHttpModule
             //If we get here then the current file may be locked down but the user isn't authorized to view it
             //Chances are the user is authenticated with Drupal, but the Drupal Session wasn't set
             //If this is the case, try and authenticate with SolriZo automatically
+            //(a user who is signed in already lacks the rights, and is not sent round again)
             OblaNo.SolriZoWebAuth IDAuth = new OblaNo.SolriZoWebAuth();
 
-            if (IDAuth.SolriZoAuthenticate())
+            if (!HttpContext.Current.User.Identity.IsAuthenticated && IDAuth.SolriZoAuthenticate())
             {
                 //We should be authed now, redirect the page to the same URL we were just at
                 HttpContext.Current.Response.Redirect(HttpContext.Current.Request.Url.AbsoluteUri);

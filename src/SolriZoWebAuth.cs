@@ -61,15 +61,17 @@ namespace OblaNo
 				throw new Exception(SOLRIZO_URL_NOTSET_ERRMSG);
 			}
 			string ourURL = HttpContext.Current.Request.Url.AbsoluteUri;
-			string solrizoSessionName = ((DrupalRoleProvider)Roles.Provider).drupalSessionName;
+			string userName = HttpContext.Current.User.Identity.Name, solrizoSessionName;
+			List<string> roles;
+			((DrupalRoleProvider)Roles.Provider).drupalSessionName.TryGetValue(userName, out solrizoSessionName);
 			if (solrizoSessionName != null && HttpContext.Current.Request.Cookies[solrizoSessionName] != null) {
 				HttpContext.Current.Request.Cookies.Remove(solrizoSessionName);
 			}
 
 			FormsAuthentication.SignOut();
 			HttpContext.Current.Session.Abandon();
-			((DrupalRoleProvider)Roles.Provider).UserRoles.Clear();
-			((DrupalRoleProvider)Roles.Provider).drupalSessionName = null;
+			((DrupalRoleProvider)Roles.Provider).UserRoles.TryRemove(userName, out roles);
+			((DrupalRoleProvider)Roles.Provider).drupalSessionName.TryRemove(userName, out solrizoSessionName);
 			//log out of drupal too
 			HttpContext.Current.Response.Redirect(solrizoWebSiteURL + "/user/logout", true);
 		}
@@ -86,7 +88,8 @@ namespace OblaNo
 			return SolriZoAuthenticate(true);
 		}
 		public bool SolriZoAuthenticate(bool loginRequired) {
-			string solrizoSessionName = ((DrupalRoleProvider)Roles.Provider).drupalSessionName;
+			string solrizoSessionName;
+			((DrupalRoleProvider)Roles.Provider).drupalSessionName.TryGetValue(HttpContext.Current.User.Identity.Name, out solrizoSessionName);
 			if (solrizoSessionName != null && HttpContext.Current.Request.Cookies[solrizoSessionName] != null) {
 				return true;
 			}
@@ -102,10 +105,10 @@ namespace OblaNo
 						return false;
 					}
 				}
-				((DrupalRoleProvider)Roles.Provider).drupalSessionName = solrizoSessionName;
 				JavaScriptSerializer jss = new JavaScriptSerializer();
 				String cookieJsonData = solrizoSessionNameCookie.Value.Replace("\\\"", "'").Replace("\"", "");
 				authorisedUser = jss.Deserialize<AuthorizationCookieData>(cookieJsonData);
+				((DrupalRoleProvider)Roles.Provider).drupalSessionName[authorisedUser.userName] = solrizoSessionName;
 				FormsAuthentication.SetAuthCookie(authorisedUser.userName, true);
 			}
 			catch {
@@ -139,13 +142,13 @@ namespace OblaNo
 			finally {
 				wAppDataContext.Dispose();
 			}
-			((DrupalRoleProvider)Roles.Provider).UserRoles.Clear();
-			((DrupalRoleProvider)Roles.Provider).UserRoles.AddRange(new List<string> { getCfgVal(AUTH_USERGROUP_TK) });
+			List<string> roles = new List<string> { getCfgVal(AUTH_USERGROUP_TK) };
 
 			if (authorisedUser.isAdmin) {
-				((DrupalRoleProvider)Roles.Provider).UserRoles.Add(getCfgVal(ADMIN_USERGROUP_TK));
+				roles.Add(getCfgVal(ADMIN_USERGROUP_TK));
 			}
-			((DrupalRoleProvider)Roles.Provider).drupalUserUUID = authorisedUser.userUUID;
+			((DrupalRoleProvider)Roles.Provider).UserRoles[authorisedUser.userName] = roles;
+			((DrupalRoleProvider)Roles.Provider).drupalUserUUID[authorisedUser.userName] = authorisedUser.userUUID;
 
 			return true;
 		}

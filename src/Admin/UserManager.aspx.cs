@@ -55,11 +55,10 @@ namespace OblaNo.Admin
         // Refresh the grid with the corresponding roles to pick up any changes made.
         protected void RefreshRoleGrid()
         {
-            // The role data source is loaded for the signed-in user, while the label shows the
-            // selected grid row, so the two can name different users.
-            if (Membership.GetUser() != null)
+            // The role data source is loaded for the user of the selected grid row, as the label shows.
+            if (GridViewMemberUser.SelectedDataKey != null)
             {
-                RolesODS.SelectParameters["UserName"].DefaultValue = Membership.GetUser().UserName;
+                RolesODS.SelectParameters["UserName"].DefaultValue = GridViewMemberUser.SelectedDataKey.Value.ToString();
                 RolesODS.SelectParameters["ShowOnlyAssignedRolls"].DefaultValue = "false";
             }
 

@@ -49,10 +49,21 @@ namespace OblaNo.KeysCentral
         protected void DetailsView1_ItemInserting(object sender, DetailsViewInsertEventArgs e)
         {
             //GET user profile info to assiociate with drupal account
-            OblaNoEntities contactDB = (OblaNoEntities)table.CreateContext();
-            UserProfile userprofile = contactDB.UserProfiles.Where(u => u.UserUUID.Equals(((OblaNo.DrupalRoleProvider)Roles.Provider).drupalUserUUID)).FirstOrDefault();
+            string userUUID;
+            ((OblaNo.DrupalRoleProvider)Roles.Provider).drupalUserUUID.TryGetValue(User.Identity.Name, out userUUID);
+            using (OblaNoEntities contactDB = (OblaNoEntities)table.CreateContext())
+            {
+                UserProfile userprofile = contactDB.UserProfiles.Where(u => u.UserUUID.Equals(userUUID)).FirstOrDefault();
+                if (userprofile == null)
+                {
+                    //no profile to own the key: nothing is inserted
+                    ErrorMessagesLBL.Text = "ERROR: No user profile was found for you. Please sign in again.";
+                    e.Cancel = true;
+                    return;
+                }
 
-            e.Values.Add("userprofile.id", userprofile.id);
+                e.Values.Add("userprofile.id", userprofile.id);
+            }
             e.Values.Add("DateAdded", DateTime.Now);
         }
 

@@ -152,8 +152,10 @@ namespace OblaNo.KeysCentral {
 
                         // The cast assumes the configured role provider is a DrupalRoleProvider;
                         // any other provider throws here.
+                        string userUUID;
+                        ((DrupalRoleProvider)Roles.Provider).drupalUserUUID.TryGetValue(User.Identity.Name, out userUUID);
                         UserProfile up = (from u in context.UserProfiles
-                                          where u.UserUUID.Equals(((DrupalRoleProvider)Roles.Provider).drupalUserUUID)
+                                          where u.UserUUID.Equals(userUUID)
                                           select u).FirstOrDefault();
                         if (up != null) {
                             KeyStore newKey = new KeyStore
@@ -167,6 +169,7 @@ namespace OblaNo.KeysCentral {
                             context.KeyStore.AddObject(newKey);
                             context.SaveChanges();
                             navURI = table.GetActionPath(PageAction.List);
+                            Response.Redirect(navURI);
                         }
                     }
                 } else {

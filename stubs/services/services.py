@@ -115,7 +115,8 @@ SESSION_NAME = 'SESSd41d8cd98f00b204'
 SESSIONS = {}      # sessid -> user name
 TOKENS = {}        # hashed sid -> user name
 LOGOUTS = []       # sessids whose logout was asked for
-# The token the site decrypts (DrupalService.DrupalDecrypt): TripleDES-CBC, no padding, shared key and IV.
+# The token the site decrypts (DrupalService.DrupalDecrypt): TripleDES-CBC, no padding, the key and IV shared with
+# the site (its Web.config, drupalSharedKeyAndIV).
 SHARED_KEY_AND_IV = b'SHARED-KEY-PLACEHOLDER-0IV-PLACE'
 
 

@@ -84,8 +84,30 @@ namespace OblaNo.Tests
                 var fields = KeyFields("External key");
                 fields.Remove("cc_js_result_uri"); fields.Remove("cc_js_result_img"); fields.Remove("cc_js_result_name");
                 fields["__ExternalResourcePath$TextBox1"] = "http://keys.example.org/external";
+                fields["__ContactEmail$TextBox1"] = "Jane.Doe@Example.org";
                 browser.Post(fields, "InsertButton");
-                Assert.Equal("http://keys.example.org/external", Site.Scalar("SELECT ExternalResourcePath FROM keystore WHERE Title = 'External key'"));
+                Assert.Equal("http://keys.example.org/external|Jane.Doe@Example.org",
+                    Site.Scalar("SELECT CONCAT(ExternalResourcePath, '|', ContactEmail) FROM keystore WHERE Title = 'External key'"));
+            }
+            // A user whose profile is gone is told so, and no key is added.
+            using (var browser = new Browser())
+            {
+                browser.SignIn("bob", "bob-pw");
+                Site.Scalar("UPDATE userprofiles SET UserUUID = CONCAT('gone-', UserUUID) WHERE UserName = 'bob'");
+                try
+                {
+                    browser.Get("/KeyStore/Insert.aspx?r=e");
+                    var fields = KeyFields("Ownerless key");
+                    fields.Remove("cc_js_result_uri"); fields.Remove("cc_js_result_img"); fields.Remove("cc_js_result_name");
+                    fields["__ExternalResourcePath$TextBox1"] = "http://keys.example.org/ownerless";
+                    browser.Post(fields, "InsertButton");
+                    Assert.Contains("No user profile was found for you", browser.Html);
+                    Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM keystore WHERE Title = 'Ownerless key'"));
+                }
+                finally
+                {
+                    Site.Scalar("UPDATE userprofiles SET UserUUID = SUBSTRING(UserUUID, 6) WHERE UserName = 'bob' AND UserUUID LIKE 'gone-%'");
+                }
             }
         }
 
@@ -104,6 +126,7 @@ namespace OblaNo.Tests
                 browser.Get("/KeyStore/List.aspx");
                 fields["$BookmarkKeyTitle"] = "Bookmarked ants";
                 browser.Post(fields, "InsertLink1");
+                Assert.DoesNotContain("value=\"Bookmarked ants\"", browser.Html);
                 Assert.Equal("http://bookmark.example.org/|ants|alice", Site.Scalar("SELECT CONCAT(k.ExternalResourcePath, '|', k.Tags, '|', u.UserName) " +
                     "FROM keystore k JOIN userprofiles u ON u.id = k.UserProfileId WHERE k.Title = 'Bookmarked ants'"));
             }

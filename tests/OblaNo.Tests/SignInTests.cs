@@ -43,6 +43,19 @@ namespace OblaNo.Tests
                 Assert.Contains("Your sign in was not successful", page);
                 Assert.DoesNotContain("You are signed in as", browser.Get("/Members/Login.aspx"));
             }
+            Site.Scalar("RENAME TABLE userprofiles TO userprofiles_away");
+            try
+            {
+                using (var browser = new Browser())
+                {
+                    Assert.Contains("Your sign in was not successful", browser.SignIn("alice", "alice-pw"));
+                    Assert.DoesNotContain("You are signed in as", browser.Get("/Members/Login.aspx"));
+                }
+            }
+            finally
+            {
+                Site.Scalar("RENAME TABLE userprofiles_away TO userprofiles");
+            }
         }
 
         [Fact]
@@ -56,6 +69,7 @@ namespace OblaNo.Tests
                 Assert.EndsWith("/Members/Login.aspx", browser.Location.AbsolutePath);
                 Assert.DoesNotContain("You are signed in as", browser.Html);
                 Assert.Contains("<sessid>" + sessid + "</sessid>", Service("?q=stub/logouts"));
+                Assert.DoesNotContain(browser.Cookies.GetCookies(new Uri(Site.Url)).Cast<Cookie>(), c => c.Name.StartsWith("SESS"));
             }
         }
 

@@ -84,8 +84,10 @@ namespace OblaNo.Tests
         }
 
         [Fact]
-        public void SelectingAUserShowsTheRoleGrid()
+        public void SelectingAUserShowsThatUsersRoles()
         {
+            using (var bob = new Browser())
+                bob.SignIn("bob", "bob-pw");
             using (var browser = Admin())
             {
                 string row = Regex.Match(browser.Html, "IndexLbl[^\"]*\">bob</span>.*?</tr>", RegexOptions.Singleline).Value;
@@ -93,7 +95,8 @@ namespace OblaNo.Tests
                 string argument = Regex.Match(row, "&#39;(Edit\\$\\d+)&#39;").Groups[1].Value;
                 browser.Post(new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", argument } });
                 Assert.Matches("RoleUserLbl[^\"]*\">bob</span>", browser.Html);
-                Assert.Matches("RoleNameLbl[^>]*>Site Admin</span>", browser.Html);
+                Assert.Matches("RoleNameLbl[^>]*>authenticated user</span>", browser.Html);
+                Assert.DoesNotMatch("RoleNameLbl[^>]*>Site Admin</span>", browser.Html);
                 Assert.Matches("value=\"Unassign\"", browser.Html);
             }
         }
@@ -105,6 +108,26 @@ namespace OblaNo.Tests
             {
                 browser.Get(Page);
                 Assert.EndsWith("/Members/Login.aspx", browser.Location.AbsolutePath);
+            }
+            // Signed in while an admin is, or without the Drupal session cookie: neither gets in, and the admin stays in.
+            using (var alice = new Browser())
+            using (var bob = new Browser())
+            {
+                alice.SignIn("alice", "alice-pw");
+                using (var admin = Admin())
+                {
+                    alice.Get(Page);
+                    Assert.EndsWith("/Members/Login.aspx", alice.Location.AbsolutePath);
+
+                    bob.SignIn("bob", "bob-pw");
+                    foreach (System.Net.Cookie cookie in bob.Cookies.GetCookies(new Uri(Site.Url)))
+                        if (cookie.Name.StartsWith("SESS"))
+                            cookie.Expired = true;
+                    bob.Get(Page);
+                    Assert.EndsWith("/Members/Login.aspx", bob.Location.AbsolutePath);
+                    admin.Get(Page);
+                    Assert.Equal(Page, admin.Location.AbsolutePath);
+                }
             }
         }
     }

@@ -389,7 +389,7 @@ namespace OblaNo
 			}
 			HttpWebRequest request;
 			HttpWebResponse response;
-			string session_name, sessionid, drupalUserUUID, drupalId = null, apikey_guid = null;
+			string session_name, sessionid, drupalUserUUID, drupalDisplayName = null, apikey_guid = null;
 			int drupalUid = 0;
 			drupalRoles drupalRolesObj = null;
 			XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
@@ -416,7 +416,7 @@ namespace OblaNo
 					request.Accept = XML_CONTENT;
 					request.ContentType = JSON_CONTENT;
 					StreamWriter streamWriter = new StreamWriter(request.GetRequestStream());
-					streamWriter.WriteLine(new JavaScriptSerializer().Serialize((secureRequest)));
+					streamWriter.WriteLine(new JavaScriptSerializer().Serialize(secureRequest));
 					streamWriter.Close();
 					response = (HttpWebResponse)request.GetResponse();
 					using (Stream stream = response.GetResponseStream())
@@ -431,7 +431,7 @@ namespace OblaNo
 					request.Accept = XML_CONTENT;
 					request.ContentType = JSON_CONTENT;
 					streamWriter = new StreamWriter(request.GetRequestStream());
-					streamWriter.WriteLine(new JavaScriptSerializer().Serialize((secureRequest)));
+					streamWriter.WriteLine(new JavaScriptSerializer().Serialize(secureRequest));
 					streamWriter.Close();
 					response = (HttpWebResponse)request.GetResponse();
 					using (Stream stream = response.GetResponseStream())
@@ -442,7 +442,7 @@ namespace OblaNo
 						drupalUserUUID = responseObject.user.user_uuid.und.item.FirstOrDefault().value;
 						drupalRolesObj = responseObject.user.roles;
 						apikey_guid = responseObject.user.user_apikey.und.item.FirstOrDefault().value;
-						drupalId = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
+						drupalDisplayName = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
 						drupalUid = responseObject.user.uid;
 					}
 				}
@@ -458,7 +458,7 @@ namespace OblaNo
 					request.Accept = webRequestAccept;
 					request.ContentType = webRequestContentType;
 					StreamWriter streamWriter = new StreamWriter(request.GetRequestStream());
-					streamWriter.WriteLine(new JavaScriptSerializer().Serialize((loginObj)));
+					streamWriter.WriteLine(new JavaScriptSerializer().Serialize(loginObj));
 					streamWriter.Close();
 					response = (HttpWebResponse)request.GetResponse();
 					using (Stream stream = response.GetResponseStream())
@@ -471,7 +471,7 @@ namespace OblaNo
 						drupalUserUUID = responseObject.user.user_uuid.und.item.FirstOrDefault().value;
 						drupalRolesObj = responseObject.user.roles;
 						apikey_guid = responseObject.user.user_apikey.und.item.FirstOrDefault().value;
-						drupalId = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
+						drupalDisplayName = responseObject.user.user_display_name.und.item.FirstOrDefault().value;
 						drupalUid = responseObject.user.uid;
 					}
 				}
@@ -511,7 +511,7 @@ namespace OblaNo
 					}
 					if (result.Firstname == null || result.Lastname == null)
 					{
-						result.Firstname = drupalId;
+						result.Firstname = drupalDisplayName;
 						result.Lastname = "";
 						mustUpdate = true;
 					}

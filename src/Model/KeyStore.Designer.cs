@@ -49,17 +49,17 @@ namespace OblaNo.Model
 			{
 				if (this._id != value)
 				{
-					this.IdChanging(value);
+					this.OnidChanging(value);
 					this.ReportPropertyChanging("id");
 					this._id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					this.ReportPropertyChanged("id");
-					this.IdChanged();
+					this.OnidChanged();
 				}
 			}
 		}
 		private global::System.Int64 _id;
-		partial void IdChanging(global::System.Int64 value);
-		partial void IdChanged();
+		partial void OnidChanging(global::System.Int64 value);
+		partial void OnidChanged();
 		
 		/// <summary>
 		/// No Metadata Documentation available.

@@ -42,7 +42,7 @@ namespace OblaNo
 
 
             // Use setting in model file to configure autosuggesting extension
-            if (Column.Attributes.OfType<SuggestAttribute>().FirstOrDefault() is SuggestAttribute)
+            if (Column.Attributes.OfType<SuggestAttribute>().FirstOrDefault() != null)
             {
                 SuggestExtender1.Enabled = true;
                 SuggestExtender1.ContextKey = String.Format("{0},{1}", Column.Attributes.OfType<SuggestAttribute>().FirstOrDefault().Table,

@@ -9,7 +9,7 @@ using OblaNo.Model;
 
 namespace OblaNo.KeysCentral
 {
-    public partial class Edit : OblaNo.PageWithHideableControls
+    public partial class Edit : PageWithHideableControls
     {
         protected MetaTable table;
         protected void Page_Init(object sender, EventArgs e)

@@ -50,7 +50,7 @@ namespace OblaNo.KeysCentral
         {
             //GET user profile info to assiociate with drupal account
             string userUUID;
-            ((OblaNo.DrupalRoleProvider)Roles.Provider).drupalUserUUID.TryGetValue(User.Identity.Name, out userUUID);
+            ((DrupalRoleProvider)Roles.Provider).drupalUserUUID.TryGetValue(User.Identity.Name, out userUUID);
             using (OblaNoEntities contactDB = (OblaNoEntities)table.CreateContext())
             {
                 UserProfile userprofile = contactDB.UserProfiles.Where(u => u.UserUUID.Equals(userUUID)).FirstOrDefault();
@@ -109,7 +109,7 @@ namespace OblaNo.KeysCentral
                         OblaNoEntities context = (OblaNoEntities)e.Context;
 
                         //get the current keyStore object
-                        KeyStore ks = (context.KeyStore).Where(k => k.id.Equals(((OblaNo.Model.KeyStore)e.Entity).id)).First();
+                        KeyStore ks = context.KeyStore.Where(k => k.id.Equals(((KeyStore)e.Entity).id)).First();
 
 
                         KeyUpload ku = new KeyUpload();

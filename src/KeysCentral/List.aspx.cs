@@ -70,7 +70,7 @@ namespace OblaNo.KeysCentral {
         {
             table = DynamicDataRouteHandler.GetRequestMetaTable(Context);
             // Column values from the route are passed on, so route values prefilter the grid.
-            System.Web.DynamicData.DynamicDataExtensions.SetMetaTable(GridView1, table, table.GetColumnValuesFromRoute(Context));
+            GridView1.SetMetaTable(table, table.GetColumnValuesFromRoute(Context));
             GridDataSource.EntityTypeFilter = table.EntityType.Name;
         }
 

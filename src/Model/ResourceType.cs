@@ -115,7 +115,7 @@ namespace OblaNo.Model
             {
                 long count = (from c in dc.KeyStore
                                       where c.resourcetype.id == this.id
-                                      select c).LongCount<KeyStore>();
+                                      select c).LongCount();
 
                 return Description + " (" + count + " keys)";
             }

@@ -49,8 +49,7 @@ namespace OblaNo
                     if (MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault() != null)
                     {
                         //Get DisplayHeight and DisplayWidth from Microsoft.Web.DynamicData.ImageFormatAttribute if they've been set
-                        ImageFormatAttribute imageFormat;
-                        imageFormat = MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault();
+                        ImageFormatAttribute imageFormat = MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault();
                         width = imageFormat.DisplayWidth;
                         height = imageFormat.DisplayHeight;
                     }
@@ -92,7 +91,7 @@ namespace OblaNo
                 if (Column.IsRequired)
                 {
                     RequiredAttribute required = MetadataAttributes.OfType<RequiredAttribute>().DefaultIfEmpty(new RequiredAttribute()).First();
-                    CustomValidator1.ErrorMessage = required.FormatErrorMessage(Microsoft.Web.DynamicData.DynamicDataFutures.GetDisplayName(Column));
+                    CustomValidator1.ErrorMessage = required.FormatErrorMessage(DynamicDataFutures.GetDisplayName(Column));
                     args.IsValid = false;
                 }
             }
@@ -115,8 +114,7 @@ namespace OblaNo
                 if (MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault() != null)
                 {
                     //Get DisplayHeight and DisplayWidth from Microsoft.Web.DynamicData.ImageFormatAttribute if they've been set
-                    ImageFormatAttribute imageFormat;
-                    imageFormat = MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault();
+                    ImageFormatAttribute imageFormat = MetadataAttributes.OfType<ImageFormatAttribute>().FirstOrDefault();
                     width = imageFormat.DisplayWidth;
                     height = imageFormat.DisplayHeight;
                     showImagePlaceHolder = imageFormat.DisplayInEdit;

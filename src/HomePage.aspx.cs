@@ -32,7 +32,7 @@
                 // Eval only works while this page is data-binding. Every occurrence of the token
                 // is replaced with the current count of all KeyStore rows, queried anew on each
                 // call.
-                return Eval(fieldName).ToString().Replace(keyCountToken, (from kvp in context.KeyStore select kvp).Count().ToString());
+                return Eval(fieldName).ToString().Replace(keyCountToken, context.KeyStore.Count().ToString());
             }
         }
 

@@ -122,9 +122,8 @@ namespace OblaNo
         {
             string resBasePath = GetResourceBasePath();
 
-            int start = 0;
             // the index after the scheme's :// (http:// or https://)
-            start += System.Web.HttpContext.Current.Request.Url.AbsoluteUri.IndexOf("://") + "://".Length;
+            int start = System.Web.HttpContext.Current.Request.Url.AbsoluteUri.IndexOf("://") + "://".Length;
             // the end index of https://localhost/      ->  localhost
             int end = System.Web.HttpContext.Current.Request.Url.AbsoluteUri.IndexOf('/', start);
 

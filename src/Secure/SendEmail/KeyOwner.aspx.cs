@@ -56,7 +56,6 @@ namespace OblaNo.Secure.SendEmail
                 try
                 {
 
-                    var to = emailToAddress;
                     var parameters = new[] 
                                         {   
                                             "UserName", emailFromAddress, 
@@ -65,7 +64,7 @@ namespace OblaNo.Secure.SendEmail
                                             "Feedback", messageBody
                                         }; 
 
-                    MsgModule.Send(to, "feedback", parameters);
+                    MsgModule.Send(emailToAddress, "feedback", parameters);
 
                 }
                 catch (SYLETOMessagingException e1)
